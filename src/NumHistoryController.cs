@@ -476,7 +476,7 @@ public class NumHistoryController : MonoBehaviour {
                 
                 if(result["message"]=="success"){
                     StartCoroutine(GetTickets());
-                    FindObjectOfType<initNumcard>().UpdateBalance();
+                    FindObjectOfType<init12card>().UpdateBalance();
                   
                 } else{
                     Debug.Log("Test id" + (string)result["message"]);

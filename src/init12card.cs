@@ -131,7 +131,7 @@ public class init12card : MonoBehaviour
                 StartCoroutine(WaitandStartSpin());
                 timercheck = false;
                
-                FindObjectOfType<Card12ButtonController>().Clear();
+                FindObjectOfType<NumButtonController>().Clear();
             }
 
             // These checks run every frame while the floored second matches, so at 00:30
