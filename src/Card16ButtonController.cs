@@ -1601,10 +1601,10 @@ public class Card16ButtonController : MonoBehaviour
     }
     public void BuyTicket()
     {
-        // Finds the first init16card in the scene and asks it for the balance before the stored
-        // balance is read. The method throws if no such object exists.
+        // Finds the first init16card in the scene and has it refresh the balance from the server; the
+        // check below still reads the stored balance. The method throws if no such object exists.
         init16card b = FindObjectOfType<init16card>();
-        b.GetBalance();
+        b.UpdateBalance();
         // The win display is reset on every attempt, including rejected ones.
         WinamountText.text = "Win 0";
         Debug.Log("bet button clicked");
@@ -2089,8 +2089,8 @@ public class Card16ButtonController : MonoBehaviour
         }
     }
     /// <summary>
-    /// Repeat restores the labels and shows the markers for amounts above zero, but leaves the
-    /// *_chip_point fields and total unchanged. The price label gets the raw stored total without
+    /// Repeat restores the labels and the total, and shows the markers for amounts above zero, but
+    /// leaves the *_chip_point fields unchanged. The price label gets the raw stored total without
     /// the "$ " prefix. A later BuyTicket uses the total field, not this label. A missing key reads
     /// as 0, so that card stays hidden.
     /// </summary>
@@ -2114,6 +2114,7 @@ public class Card16ButtonController : MonoBehaviour
         ca_chip_text.text = PlayerPrefs.GetInt("ca_chip_point").ToString();
         ha_chip_text.text = PlayerPrefs.GetInt("ha_chip_point").ToString();
         ticketpriceText.text = PlayerPrefs.GetInt("total").ToString();
+        total = PlayerPrefs.GetInt("total");
 
         if (int.Parse(sj_chip_text.text) > 0)
         {
@@ -2421,6 +2422,54 @@ public class Card16ButtonController : MonoBehaviour
                     else
                     {
                         data = data + string.Format("  {0}  Pt : {1},", "KH", hk_chip_text.text);
+                    }
+                    count++;
+                }
+                if (sa_chip_point != 0)
+                {
+                    if (count % 3 == 0)
+                    {
+                        data = data + string.Format("\n {0}  Pt : {1},", "AS", sa_chip_text.text);
+                    }
+                    else
+                    {
+                        data = data + string.Format("  {0}  Pt : {1},", "AS", sa_chip_text.text);
+                    }
+                    count++;
+                }
+                if (da_chip_point != 0)
+                {
+                    if (count % 3 == 0)
+                    {
+                        data = data + string.Format("\n {0}  Pt : {1},", "AD", da_chip_text.text);
+                    }
+                    else
+                    {
+                        data = data + string.Format("  {0}  Pt : {1},", "AD", da_chip_text.text);
+                    }
+                    count++;
+                }
+                if (ca_chip_point != 0)
+                {
+                    if (count % 3 == 0)
+                    {
+                        data = data + string.Format("\n {0}  Pt : {1},", "AC", ca_chip_text.text);
+                    }
+                    else
+                    {
+                        data = data + string.Format("  {0}  Pt : {1},", "AC", ca_chip_text.text);
+                    }
+                    count++;
+                }
+                if (ha_chip_point != 0)
+                {
+                    if (count % 3 == 0)
+                    {
+                        data = data + string.Format("\n {0}  Pt : {1},", "AH", ha_chip_text.text);
+                    }
+                    else
+                    {
+                        data = data + string.Format("  {0}  Pt : {1},", "AH", ha_chip_text.text);
                     }
                     count++;
                 }

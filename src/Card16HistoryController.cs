@@ -320,7 +320,7 @@ using iTextSharp.text.pdf;
 
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
 
-                    string url = StaticStrings.baseURL + "12cardapi.php?method=getreport&player=" + PlayerPrefs.GetString("uname") + "&startdate=" + DatePickerUtilities.ToDateString(dateRange.FromDate) + "&endate=" + DatePickerUtilities.ToDateString(dateRange.ToDate);
+                    string url = StaticStrings.baseURL + "16cardapi.php?method=getreport&player=" + PlayerPrefs.GetString("uname") + "&startdate=" + DatePickerUtilities.ToDateString(dateRange.FromDate) + "&endate=" + DatePickerUtilities.ToDateString(dateRange.ToDate);
 
                     formdate = DatePickerUtilities.ToDateString(dateRange.FromDate);
                     todate  = DatePickerUtilities.ToDateString(dateRange.ToDate);

@@ -344,7 +344,7 @@ public class Card52HistoryController : MonoBehaviour
                     titem.transform.GetChild(0).GetComponent<Button>().onClick.AddListener(() =>
                     {
                         titem.transform.GetChild(0).GetComponent<Button>().enabled = false;
-                        Cancle(titem.transform.GetChild(1).GetComponent<Text>().text, titem.transform.GetChild(4).GetComponent<Text>().text);
+                        Cancle(titem.transform.GetChild(1).GetComponent<Text>().text.Replace("id: ", ""), titem.transform.GetChild(4).GetComponent<Text>().text.Replace("Total: ", ""));
                     });
 
                     titem.transform.GetChild(1).GetComponent<Text>().text = "id: " + (string)S2DRecord["tickets"][i]["id"];
@@ -379,19 +379,19 @@ public class Card52HistoryController : MonoBehaviour
                     titem.transform.GetChild(16).GetComponent<Text>().text = "JS: " + (string)S2DRecord["tickets"][i]["no11"];
                     titem.transform.GetChild(17).GetComponent<Text>().text = "QS: " + (string)S2DRecord["tickets"][i]["no12"];
                     titem.transform.GetChild(18).GetComponent<Text>().text = "KS: " + (string)S2DRecord["tickets"][i]["no13"];
-                    titem.transform.GetChild(19).GetComponent<Text>().text = "AH: " + (string)S2DRecord["tickets"][i]["no14"];
-                    titem.transform.GetChild(20).GetComponent<Text>().text = "2H: " + (string)S2DRecord["tickets"][i]["no15"];
-                    titem.transform.GetChild(21).GetComponent<Text>().text = "3H: " + (string)S2DRecord["tickets"][i]["no16"];
-                    titem.transform.GetChild(22).GetComponent<Text>().text = "4H: " + (string)S2DRecord["tickets"][i]["no17"];
-                    titem.transform.GetChild(23).GetComponent<Text>().text = "5H: " + (string)S2DRecord["tickets"][i]["no18"];
-                    titem.transform.GetChild(24).GetComponent<Text>().text = "6H: " + (string)S2DRecord["tickets"][i]["no19"];
-                    titem.transform.GetChild(25).GetComponent<Text>().text = "7H: " + (string)S2DRecord["tickets"][i]["no20"];
-                    titem.transform.GetChild(26).GetComponent<Text>().text = "8H: " + (string)S2DRecord["tickets"][i]["no21"];
-                    titem.transform.GetChild(27).GetComponent<Text>().text = "9H: " + (string)S2DRecord["tickets"][i]["no22"];
-                    titem.transform.GetChild(28).GetComponent<Text>().text = "10H: " + (string)S2DRecord["tickets"][i]["no23"];
-                    titem.transform.GetChild(29).GetComponent<Text>().text = "JH: " + (string)S2DRecord["tickets"][i]["no24"];
-                    titem.transform.GetChild(30).GetComponent<Text>().text = "QH: " + (string)S2DRecord["tickets"][i]["no25"];
-                    titem.transform.GetChild(31).GetComponent<Text>().text = "KH: " + (string)S2DRecord["tickets"][i]["no26"];
+                    titem.transform.GetChild(19).GetComponent<Text>().text = "AD: " + (string)S2DRecord["tickets"][i]["no14"];
+                    titem.transform.GetChild(20).GetComponent<Text>().text = "2D: " + (string)S2DRecord["tickets"][i]["no15"];
+                    titem.transform.GetChild(21).GetComponent<Text>().text = "3D: " + (string)S2DRecord["tickets"][i]["no16"];
+                    titem.transform.GetChild(22).GetComponent<Text>().text = "4D: " + (string)S2DRecord["tickets"][i]["no17"];
+                    titem.transform.GetChild(23).GetComponent<Text>().text = "5D: " + (string)S2DRecord["tickets"][i]["no18"];
+                    titem.transform.GetChild(24).GetComponent<Text>().text = "6D: " + (string)S2DRecord["tickets"][i]["no19"];
+                    titem.transform.GetChild(25).GetComponent<Text>().text = "7D: " + (string)S2DRecord["tickets"][i]["no20"];
+                    titem.transform.GetChild(26).GetComponent<Text>().text = "8D: " + (string)S2DRecord["tickets"][i]["no21"];
+                    titem.transform.GetChild(27).GetComponent<Text>().text = "9D: " + (string)S2DRecord["tickets"][i]["no22"];
+                    titem.transform.GetChild(28).GetComponent<Text>().text = "10D: " + (string)S2DRecord["tickets"][i]["no23"];
+                    titem.transform.GetChild(29).GetComponent<Text>().text = "JD: " + (string)S2DRecord["tickets"][i]["no24"];
+                    titem.transform.GetChild(30).GetComponent<Text>().text = "QD: " + (string)S2DRecord["tickets"][i]["no25"];
+                    titem.transform.GetChild(31).GetComponent<Text>().text = "KD: " + (string)S2DRecord["tickets"][i]["no26"];
                     titem.transform.GetChild(32).GetComponent<Text>().text = "AC: " + (string)S2DRecord["tickets"][i]["no27"];
                     titem.transform.GetChild(33).GetComponent<Text>().text = "2C: " + (string)S2DRecord["tickets"][i]["no28"];
                     titem.transform.GetChild(34).GetComponent<Text>().text = "3C: " + (string)S2DRecord["tickets"][i]["no29"];
@@ -405,19 +405,19 @@ public class Card52HistoryController : MonoBehaviour
                     titem.transform.GetChild(42).GetComponent<Text>().text = "JC: " + (string)S2DRecord["tickets"][i]["no37"];
                     titem.transform.GetChild(43).GetComponent<Text>().text = "QC: " + (string)S2DRecord["tickets"][i]["no38"];
                     titem.transform.GetChild(44).GetComponent<Text>().text = "KC: " + (string)S2DRecord["tickets"][i]["no39"];
-                    titem.transform.GetChild(45).GetComponent<Text>().text = "AD: " + (string)S2DRecord["tickets"][i]["no40"];
-                    titem.transform.GetChild(46).GetComponent<Text>().text = "2D: " + (string)S2DRecord["tickets"][i]["no41"];
-                    titem.transform.GetChild(47).GetComponent<Text>().text = "3D: " + (string)S2DRecord["tickets"][i]["no42"];
-                    titem.transform.GetChild(48).GetComponent<Text>().text = "4D: " + (string)S2DRecord["tickets"][i]["no43"];
-                    titem.transform.GetChild(49).GetComponent<Text>().text = "5D: " + (string)S2DRecord["tickets"][i]["no44"];
-                    titem.transform.GetChild(50).GetComponent<Text>().text = "6D: " + (string)S2DRecord["tickets"][i]["no45"];
-                    titem.transform.GetChild(51).GetComponent<Text>().text = "7D: " + (string)S2DRecord["tickets"][i]["no46"];
-                    titem.transform.GetChild(52).GetComponent<Text>().text = "8D: " + (string)S2DRecord["tickets"][i]["no47"];
-                    titem.transform.GetChild(53).GetComponent<Text>().text = "9D: " + (string)S2DRecord["tickets"][i]["no48"];
-                    titem.transform.GetChild(54).GetComponent<Text>().text = "10D: " + (string)S2DRecord["tickets"][i]["no49"];
-                    titem.transform.GetChild(55).GetComponent<Text>().text = "JD: " + (string)S2DRecord["tickets"][i]["no50"];
-                    titem.transform.GetChild(56).GetComponent<Text>().text = "QD: " + (string)S2DRecord["tickets"][i]["no51"];
-                    titem.transform.GetChild(57).GetComponent<Text>().text = "KD: " + (string)S2DRecord["tickets"][i]["no52"];
+                    titem.transform.GetChild(45).GetComponent<Text>().text = "AH: " + (string)S2DRecord["tickets"][i]["no40"];
+                    titem.transform.GetChild(46).GetComponent<Text>().text = "2H: " + (string)S2DRecord["tickets"][i]["no41"];
+                    titem.transform.GetChild(47).GetComponent<Text>().text = "3H: " + (string)S2DRecord["tickets"][i]["no42"];
+                    titem.transform.GetChild(48).GetComponent<Text>().text = "4H: " + (string)S2DRecord["tickets"][i]["no43"];
+                    titem.transform.GetChild(49).GetComponent<Text>().text = "5H: " + (string)S2DRecord["tickets"][i]["no44"];
+                    titem.transform.GetChild(50).GetComponent<Text>().text = "6H: " + (string)S2DRecord["tickets"][i]["no45"];
+                    titem.transform.GetChild(51).GetComponent<Text>().text = "7H: " + (string)S2DRecord["tickets"][i]["no46"];
+                    titem.transform.GetChild(52).GetComponent<Text>().text = "8H: " + (string)S2DRecord["tickets"][i]["no47"];
+                    titem.transform.GetChild(53).GetComponent<Text>().text = "9H: " + (string)S2DRecord["tickets"][i]["no48"];
+                    titem.transform.GetChild(54).GetComponent<Text>().text = "10H: " + (string)S2DRecord["tickets"][i]["no49"];
+                    titem.transform.GetChild(55).GetComponent<Text>().text = "JH: " + (string)S2DRecord["tickets"][i]["no50"];
+                    titem.transform.GetChild(56).GetComponent<Text>().text = "QH: " + (string)S2DRecord["tickets"][i]["no51"];
+                    titem.transform.GetChild(57).GetComponent<Text>().text = "KH: " + (string)S2DRecord["tickets"][i]["no52"];
 
 
                 }
@@ -442,7 +442,7 @@ public class Card52HistoryController : MonoBehaviour
     {
         Debug.Log("Get Report Called");
 
-        string url = StaticStrings.baseURL + "12cardapi.php?method=getreport&player=" + PlayerPrefs.GetString("uname") + "&startdate=" + DatePickerUtilities.ToDateString(dateRange.FromDate) + "&endate=" + DatePickerUtilities.ToDateString(dateRange.ToDate);
+        string url = StaticStrings.baseURL + "52cardapi.php?method=getreport&player=" + PlayerPrefs.GetString("uname") + "&startdate=" + DatePickerUtilities.ToDateString(dateRange.FromDate) + "&endate=" + DatePickerUtilities.ToDateString(dateRange.ToDate);
         formdate = DatePickerUtilities.ToDateString(dateRange.FromDate);
         todate = DatePickerUtilities.ToDateString(dateRange.ToDate);
         using (UnityWebRequest handshake = UnityWebRequest.Get(url))

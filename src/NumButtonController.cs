@@ -928,7 +928,7 @@ public class NumButtonController : MonoBehaviour
 
     public void BuyTicket()
     {
-        GameObject.FindObjectOfType<init12card>().GetBalance();
+        GameObject.FindObjectOfType<init12card>().UpdateBalance();
         WinamountText.text = "Win 0";
         Debug.Log("bet button clicked");
         // Throws FormatException unless "balance" holds an integer string. Buy rewrites it after

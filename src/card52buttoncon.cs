@@ -459,7 +459,7 @@ public class card52buttoncon : MonoBehaviour
         // FindObjectOfType returns the first active init52Card in the scene. If there is none, kkk
         // is null and the next line throws before any checks run.
         init52Card kkk = GameObject.FindObjectOfType<init52Card>();
-        kkk.GetBalance();
+        kkk.UpdateBalance();
         WinamountText.text = "Win 0";
 
         Debug.Log("bet button clicked");

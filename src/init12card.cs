@@ -185,6 +185,7 @@ public class init12card : MonoBehaviour
     }
     public void GetDetailsNow()
     {
+        StartCoroutine(GetDetails());
     }
 
     IEnumerator GetLastResult()

@@ -408,6 +408,7 @@ public class init16card : MonoBehaviour
 
             }
         }
+        StartCoroutine(GetBalance());
     }
     public string GetNewCards(int result)
     {
@@ -566,7 +567,6 @@ public class init16card : MonoBehaviour
                     PlayerPrefs.SetInt("balanceint", propertyInfo["balance"]);
                     PlayerPrefs.SetString("ticketno", propertyInfo["ticketno"]);
                     balance.text = "Point: " + PlayerPrefs.GetString("balance");
-                    StartCoroutine(GetBalance());
                 }
             }
         }

@@ -145,6 +145,7 @@ public class init52Card : MonoBehaviour
             if (minutes == 0 && seconds <= 0)
             {
                 BetBtn.interactable = true;
+                livedrawtime.text = drawtimelive;
                 HistoryWindow.SetActive(false);
                 timercanvas.SetActive(false);
                 gameidcanvas.SetActive(false);
