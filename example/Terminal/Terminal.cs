@@ -117,7 +117,7 @@ public sealed class Terminal(Scene scene, TextWriter output)
             if (node.gameObject.name.EndsWith("Holder"))
             {
                 text.Append(indent).Append(++row).Append(". ")
-                    .AppendLine(string.Join(" | ", Children(child).Select(c => c.GetComponent<Text>()?.text ?? (c.GetComponent<Button>().enabled ? "[button]" : "[button off]"))));
+                    .AppendLine(string.Join(" | ", Children(child).Select(c => c.GetComponent<Button>() is Button button ? (button.enabled ? "[button]" : "[button off]") : c.GetComponent<Text>().text)));
                 continue;
             }
             string line = Describe(child.gameObject);
@@ -133,7 +133,7 @@ public sealed class Terminal(Scene scene, TextWriter output)
         return item.GetComponent<MonoBehaviour>() switch
         {
             PickerWheel wheel => wheel.IsSpinning ? name + ": spinning" : $"{name}: result {wheel.Result} (value {wheel.Value}, card {wheel.Card}, ratio {wheel.Multiplier})",
-            DatePicker_DateRange range => $"{name}: {DatePickerUtilities.ToDateString(range.FromDate)} to {DatePickerUtilities.ToDateString(range.ToDate)}",
+            DatePicker_DateRange range => $"{name}: from {range.FromDate:yyyy-MM-dd} to {range.ToDate:yyyy-MM-dd}",
             MonoBehaviour script => "[" + script.GetType().Name + "]",
             null => item.GetComponent<Behaviour>() switch
             {
