@@ -101,7 +101,9 @@ public class NumberGameTests
         game.Do("setchipvalue 20000", "SJCardClick", "BuyTicket");
         Assert.Equal("Low balance", board.ticketpriceText.text);
 
+        int balanceReplies = game.Log.Count(line => line.Contains("\"ticketno\""));
         game.Do("Clear", "setchipvalue 50", "SQCardClick", "HJCardClick", "BuyTicket");
+        Assert.Equal(balanceReplies + 1, game.Log.Count(line => line.Contains("\"ticketno\"")));
         Assert.Equal("Ticket ID:1", board.TicketIDText.text);
         Assert.Equal("9900", board.balanceText.text);
         Assert.True(board.betsuccesstext.activeSelf);
@@ -162,5 +164,80 @@ public class NumberGameTests
 
         game.Do("Printpage hello");
         Assert.Equal("hello\n", File.ReadAllText(Path.Combine(Application.dataPath, "Printer.txt")));
+    }
+
+    [Fact]
+    public void HistoryListsResultsAndTicketsCancelsAndReports()
+    {
+        using var game = new Harness("number");
+        var screen = Harness.Find<init12card>();
+        game.Do("SJCardClick", "BuyTicket");
+        game.Wait(1);
+        game.Do("SQCardClick", "SQCardClick", "BuyTicket");
+        game.Wait(1);
+        game.Do("Openhistory");
+        var history = Harness.Find<NumHistoryController>();
+        var drawn = game.Ask("numberapi.php?method=getallresult").GetProperty("results")[1];
+        var results = Harness.Rows(history.resultlistitemHolder);
+        Assert.Equal(16, results.Count);
+        Assert.Equal((drawn.GetProperty("result").GetInt32() - 1).ToString(), results[0][1]);
+        Assert.Equal(drawn.GetProperty("ratio").GetInt32() > 1 ? "2 X" : "N", results[0][2]);
+
+        game.Do("OpenTicketView", "cancel 1");
+        string[] ticket = Harness.Rows(history.ticketlistitemHolder).Single();
+        Assert.Equal(["1", "5", "0"], ticket[..3]);
+        Assert.Equal("5", ticket[13]);
+        Assert.Equal("Point: 9995", screen.balance.text);
+
+        game.WaitUntil(52);
+        game.Do("Openhistory", "OpenTicketView", "cancel 1");
+        Assert.Single(Harness.Rows(history.ticketlistitemHolder));
+        Assert.Contains("Test idcannot cancel", game.Log);
+
+        string today = DateTime.Now.ToString("yyyy-MM-dd");
+        var report = game.Ask($"numberapi.php?method=getreport&player=tester&startdate={today}&endate={today}");
+        game.Do("OpenReportView");
+        Assert.Equal("5", history.sales.text);
+        Assert.Equal(report.GetProperty("ntp").ToString(), history.ntp.text);
+        game.Do("ShowReport", "set FromDate " + today, "ShowReport");
+        Assert.NotEqual(today, history.formdate);
+        game.Do("set ToDate " + today, "ShowReport");
+        Assert.Equal(today, history.formdate);
+        Assert.Equal(report.GetProperty("twins").ToString(), history.win.text);
+
+        game.Do("PrintReport");
+        Assert.Contains("(Sales: 5         Win: " + history.win.text + ")", game.PdfText());
+        Assert.Contains(game.Log, line => line.StartsWith("Win32Exception"));
+    }
+
+    [Fact]
+    public void ScreenControlsSwitchSoundHistoryRoundAndMenu()
+    {
+        using var game = new Harness("number");
+        var screen = Harness.Find<init12card>();
+        Assert.True(screen.backgroundsound.isPlaying);
+        game.Do("SoundControll false");
+        Assert.True(screen.backgroundsound.isPlaying);
+        game.Do("SoundControll true");
+        Assert.False(screen.backgroundsound.isPlaying);
+        game.Do("SoundControll true");
+        Assert.True(screen.backgroundsound.isPlaying);
+
+        game.Do("Openhistory");
+        Assert.True(screen.HistoryWindow.activeSelf);
+        game.Do("CloseHistory");
+        Assert.False(screen.HistoryWindow.activeSelf);
+
+        int rounds = game.Log.Count(line => line.Contains("\"timeleft\""));
+        game.Do("GetDetailsNow");
+        Assert.Equal(rounds + 1, game.Log.Count(line => line.Contains("\"timeleft\"")));
+
+        string scene = null;
+        Action<string> loaded = name => scene = name;
+        Engine.SceneLoaded += loaded;
+        game.Do("gotoMenu");
+        Engine.SceneLoaded -= loaded;
+        Assert.Equal("Menu", scene);
+        Assert.Null(Harness.Find<init12card>());
     }
 }
