@@ -251,12 +251,7 @@ public class Card16GameTests
         game.Do("CloseHistory");
         Assert.False(screen.HistoryWindow.activeSelf);
 
-        string scene = null;
-        Action<string> loaded = name => scene = name;
-        Engine.SceneLoaded += loaded;
-        game.Do("gotoMenu");
-        Engine.SceneLoaded -= loaded;
-        Assert.Equal("Menu", scene);
+        Assert.Equal("Menu", game.SceneLoadedBy("gotoMenu"));
         Assert.Null(Harness.Find<init16card>());
     }
 

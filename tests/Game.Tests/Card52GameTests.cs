@@ -245,18 +245,8 @@ public class Card52GameTests
         game.Do("CloseHistory");
         Assert.False(screen.HistoryWindow.activeSelf);
 
-        string loaded = null;
-        Action<string> onLoaded = scene => loaded = scene;
-        Engine.SceneLoaded += onLoaded;
-        try
-        {
-            game.Do("Openhistory", "gotoMenu");
-            Assert.Equal("Menu", loaded);
-            Assert.Null(Harness.Find<init52Card>());
-        }
-        finally
-        {
-            Engine.SceneLoaded -= onLoaded;
-        }
+        game.Do("Openhistory");
+        Assert.Equal("Menu", game.SceneLoadedBy("gotoMenu"));
+        Assert.Null(Harness.Find<init52Card>());
     }
 }

@@ -67,6 +67,17 @@ public sealed class Harness : IDisposable
         }
     }
 
+    /// <summary>The scene loaded at the end of the frame of this command, or null.</summary>
+    public string SceneLoadedBy(string command)
+    {
+        string scene = null;
+        Action<string> loaded = name => scene = name;
+        Engine.SceneLoaded += loaded;
+        Do(command);
+        Engine.SceneLoaded -= loaded;
+        return scene;
+    }
+
     public static T Find<T>() where T : UnityEngine.Object => UnityEngine.Object.FindObjectOfType<T>();
 
     /// <summary>A reply of the game server stand-in, asked directly.</summary>

@@ -232,12 +232,7 @@ public class NumberGameTests
         game.Do("GetDetailsNow");
         Assert.Equal(rounds + 1, game.Log.Count(line => line.Contains("\"timeleft\"")));
 
-        string scene = null;
-        Action<string> loaded = name => scene = name;
-        Engine.SceneLoaded += loaded;
-        game.Do("gotoMenu");
-        Engine.SceneLoaded -= loaded;
-        Assert.Equal("Menu", scene);
+        Assert.Equal("Menu", game.SceneLoadedBy("gotoMenu"));
         Assert.Null(Harness.Find<init12card>());
     }
 }
