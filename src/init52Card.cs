@@ -155,11 +155,11 @@ public class init52Card : MonoBehaviour
                 FindObjectOfType<card52buttoncon>().Clear();
             }
             // These checks compare whole seconds, so each one stays true for every frame of that
-            // second. The sound, window and GetDetails request fire again on each frame while the
-            // second lasts.
+            // second. The window and GetDetails request fire again on each frame while the second
+            // lasts; the sound starts only when it is not already playing.
             if (minutes == 0 && seconds == 30)
             {
-                fewtime.Play();
+                if (!fewtime.isPlaying) fewtime.Play();
                 LastChanceWindow.SetActive(true);
                 // This refreshes the round at 30 seconds left, so the local countdown is corrected
                 // against the server's timeleft before betting locks.
@@ -174,7 +174,7 @@ public class init52Card : MonoBehaviour
             if (minutes == 0 && seconds == 11)
             {
                 BetBtn.interactable = false;
-                no_bid.Play();
+                if (!no_bid.isPlaying) no_bid.Play();
                 ResultShowText.SetActive(true);
             }
             if (minutes == 0 && seconds == 9)
@@ -265,10 +265,18 @@ public class init52Card : MonoBehaviour
                     PlayerPrefs.SetString("gameid", (string)node["gameid"]);
                     PlayerPrefs.SetInt("gameid", (int)node["gameid"]);
                     PlayerPrefs.SetString("last_won", (string)node["won"]);
-                    // The local countdown ends 10 seconds before the server's timeleft, so the
-                    // spin starts early. For example, timeleft 120 gives cntdnw 110, shown as
-                    // 01:50.
-                    cntdnw = (int)node["timeleft"] - 10;
+                    // After a spin, a reply that still names the round just counted down means
+                    // the server has not drawn it yet: ask again a second later.
+                    if (!timercheck && g_id == (string)node["gameid"])
+                    {
+                        yield return new WaitForSeconds(1);
+                        StartCoroutine(GetDetails());
+                        yield break;
+                    }
+                    // timeleft runs ten seconds past the draw, so the local countdown ends at the
+                    // draw. For example, timeleft 120 gives cntdnw 110, shown as 01:50; a timeleft
+                    // under 10 gives 0, so the spin starts at once.
+                    cntdnw = Math.Max(0, (int)node["timeleft"] - 10);
 
                     timercheck = true;
                     gameid.text = (string)node["gameid"];

@@ -77,7 +77,9 @@ public class Card52GameTests
         Assert.Equal("Point: " + (10000 - 260 + won), screen.balance.text);
         Assert.Equal(Sprite(last.GetProperty("result").GetInt32()), screen.r1.sprite.name);
 
-        game.WaitUntil(59);
+        game.WaitUntil(58);
+        // One spin: the round fetched again at 00:00, not yet drawn on the server, does not restart it.
+        Assert.Equal(2, game.Log.Count(line => line == "get Result Called"));
         Assert.Equal(last.GetProperty("result").GetInt32(), Harness.Find<PickerWheel>().Result);
         Assert.Equal("You Won " + won, screen.alertwinText.text);
         Assert.True(screen.WonAlertWindow.activeSelf);
