@@ -829,8 +829,8 @@ public class card52buttoncon : MonoBehaviour
                             // letter (AS, 10H, KD).
                             string numbers = "";
                             // Whether a card is listed depends on its _point field, while the
-                            // value printed is its text. Click handlers keep the two equal, but
-                            // Repeate and Double write only the texts.
+                            // value printed is its text. Click handlers, Repeate and Double keep
+                            // the two equal.
                             if (s1chip_point != 0)
                             {
 
@@ -1871,8 +1871,7 @@ public class card52buttoncon : MonoBehaviour
         // Adds the current chip value to this card's stake. For example, three clicks with the 10
         // chip give 30. The same pattern repeats for every CardClick handler below.
         s1chip_point += chipvalue;
-        // The text is rewritten from _point, so any value written into the text by Double or
-        // Repeate is replaced by the _point value on the next click.
+        // The text is rewritten from _point, which Double and Repeate keep equal to the text.
         s1chip_text.text = s1chip_point.ToString();
 
         // The chip marker is shown on every add, even if it was already visible.
@@ -2412,15 +2411,14 @@ public class card52buttoncon : MonoBehaviour
         // value that blocks it.
         if (Input.GetMouseButtonDown(1) && s1chip_point != 0)
         {
-            // Subtracts the currently selected chip, not the chip that was added. For example, 5
-            // staked and then a right-click with the 10 chip gives -5. Since only exactly 0 hides
-            // the chip, a negative stake stays shown and keeps reducing the total.
-            s1chip_point -= chipvalue;
+            // Subtracts the currently selected chip, not the chip that was added, and stops at 0.
+            // For example, 5 staked and then a right-click with the 10 chip gives 0.
+            s1chip_point = Math.Max(0, s1chip_point - chipvalue);
             s1chip_text.text = s1chip_point.ToString();
             if (s1chip_point == 0)
             {
-                // The marker is hidden only when the stake lands exactly on 0. In the spade and
-                // heart handlers a non-zero result leaves the marker as it was.
+                // The marker is hidden when the stake reaches 0. In the spade and heart handlers a
+                // non-zero result leaves the marker as it was.
                 s1chip.SetActive(false);
             }
 
@@ -2434,7 +2432,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s2chip_point != 0)
         {
-            s2chip_point -= chipvalue;
+            s2chip_point = Math.Max(0, s2chip_point - chipvalue);
             s2chip_text.text = s2chip_point.ToString();
             if (s2chip_point == 0)
             {
@@ -2449,7 +2447,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s3chip_point != 0)
         {
-            s3chip_point -= chipvalue;
+            s3chip_point = Math.Max(0, s3chip_point - chipvalue);
             s3chip_text.text = s3chip_point.ToString();
             if (s3chip_point == 0)
             {
@@ -2464,7 +2462,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s4chip_point != 0)
         {
-            s4chip_point -= chipvalue;
+            s4chip_point = Math.Max(0, s4chip_point - chipvalue);
             s4chip_text.text = s4chip_point.ToString();
             if (s4chip_point == 0)
             {
@@ -2479,7 +2477,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s5chip_point != 0)
         {
-            s5chip_point -= chipvalue;
+            s5chip_point = Math.Max(0, s5chip_point - chipvalue);
             s5chip_text.text = s5chip_point.ToString();
             if (s5chip_point == 0)
             {
@@ -2496,7 +2494,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s6chip_point != 0)
         {
-            s6chip_point -= chipvalue;
+            s6chip_point = Math.Max(0, s6chip_point - chipvalue);
             s6chip_text.text = s6chip_point.ToString();
             if (s6chip_point == 0)
             {
@@ -2512,7 +2510,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s7chip_point != 0)
         {
-            s7chip_point -= chipvalue;
+            s7chip_point = Math.Max(0, s7chip_point - chipvalue);
             s7chip_text.text = s7chip_point.ToString();
             if (s7chip_point == 0)
             {
@@ -2527,7 +2525,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s8chip_point != 0)
         {
-            s8chip_point -= chipvalue;
+            s8chip_point = Math.Max(0, s8chip_point - chipvalue);
             s8chip_text.text = s8chip_point.ToString();
             if (s8chip_point == 0)
             {
@@ -2542,7 +2540,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s9chip_point != 0)
         {
-            s9chip_point -= chipvalue;
+            s9chip_point = Math.Max(0, s9chip_point - chipvalue);
             s9chip_text.text = s9chip_point.ToString();
             if (s9chip_point == 0)
             {
@@ -2557,7 +2555,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s10chip_point != 0)
         {
-            s10chip_point -= chipvalue;
+            s10chip_point = Math.Max(0, s10chip_point - chipvalue);
             s10chip_text.text = s10chip_point.ToString();
             if (s10chip_point == 0)
             {
@@ -2572,7 +2570,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s11chip_point != 0)
         {
-            s11chip_point -= chipvalue;
+            s11chip_point = Math.Max(0, s11chip_point - chipvalue);
             s11chip_text.text = s11chip_point.ToString();
             if (s11chip_point == 0)
             {
@@ -2587,7 +2585,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s12chip_point != 0)
         {
-            s12chip_point -= chipvalue;
+            s12chip_point = Math.Max(0, s12chip_point - chipvalue);
             s12chip_text.text = s12chip_point.ToString();
             if (s12chip_point == 0)
             {
@@ -2602,7 +2600,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && s13chip_point != 0)
         {
-            s13chip_point -= chipvalue;
+            s13chip_point = Math.Max(0, s13chip_point - chipvalue);
             s13chip_text.text = s13chip_point.ToString();
             if (s13chip_point == 0)
             {
@@ -2619,7 +2617,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h1chip_point != 0)
         {
-            h1chip_point -= chipvalue;
+            h1chip_point = Math.Max(0, h1chip_point - chipvalue);
             h1chip_text.text = h1chip_point.ToString();
             if (h1chip_point == 0)
             {
@@ -2636,7 +2634,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h2chip_point != 0)
         {
-            h2chip_point -= chipvalue;
+            h2chip_point = Math.Max(0, h2chip_point - chipvalue);
             h2chip_text.text = h2chip_point.ToString();
             if (h2chip_point == 0)
             {
@@ -2651,7 +2649,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h3chip_point != 0)
         {
-            h3chip_point -= chipvalue;
+            h3chip_point = Math.Max(0, h3chip_point - chipvalue);
             h3chip_text.text = h3chip_point.ToString();
             if (h3chip_point == 0)
             {
@@ -2666,7 +2664,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h4chip_point != 0)
         {
-            h4chip_point -= chipvalue;
+            h4chip_point = Math.Max(0, h4chip_point - chipvalue);
             h4chip_text.text = h4chip_point.ToString();
             if (h4chip_point == 0)
             {
@@ -2681,7 +2679,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h5chip_point != 0)
         {
-            h5chip_point -= chipvalue;
+            h5chip_point = Math.Max(0, h5chip_point - chipvalue);
             h5chip_text.text = h5chip_point.ToString();
             if (h5chip_point == 0)
             {
@@ -2696,7 +2694,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h6chip_point != 0)
         {
-            h6chip_point -= chipvalue;
+            h6chip_point = Math.Max(0, h6chip_point - chipvalue);
             h6chip_text.text = h6chip_point.ToString();
             if (h6chip_point == 0)
             {
@@ -2712,7 +2710,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h7chip_point != 0)
         {
-            h7chip_point -= chipvalue;
+            h7chip_point = Math.Max(0, h7chip_point - chipvalue);
             h7chip_text.text = h7chip_point.ToString();
             if (h7chip_point == 0)
             {
@@ -2727,7 +2725,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h8chip_point != 0)
         {
-            h8chip_point -= chipvalue;
+            h8chip_point = Math.Max(0, h8chip_point - chipvalue);
             h8chip_text.text = h8chip_point.ToString();
             if (h8chip_point == 0)
             {
@@ -2742,7 +2740,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h9chip_point != 0)
         {
-            h9chip_point -= chipvalue;
+            h9chip_point = Math.Max(0, h9chip_point - chipvalue);
             h9chip_text.text = h9chip_point.ToString();
             if (h9chip_point == 0)
             {
@@ -2757,7 +2755,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h10chip_point != 0)
         {
-            h10chip_point -= chipvalue;
+            h10chip_point = Math.Max(0, h10chip_point - chipvalue);
             h10chip_text.text = h10chip_point.ToString();
             if (h10chip_point == 0)
             {
@@ -2772,7 +2770,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h11chip_point != 0)
         {
-            h11chip_point -= chipvalue;
+            h11chip_point = Math.Max(0, h11chip_point - chipvalue);
             h11chip_text.text = h11chip_point.ToString();
             if (h11chip_point == 0)
             {
@@ -2787,7 +2785,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h12chip_point != 0)
         {
-            h12chip_point -= chipvalue;
+            h12chip_point = Math.Max(0, h12chip_point - chipvalue);
             h12chip_text.text = h12chip_point.ToString();
             if (h12chip_point == 0)
             {
@@ -2802,7 +2800,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h13chip_point != 0)
         {
-            h13chip_point -= chipvalue;
+            h13chip_point = Math.Max(0, h13chip_point - chipvalue);
             h13chip_text.text = h13chip_point.ToString();
             if (h13chip_point == 0)
             {
@@ -2821,7 +2819,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c1chip_point != 0)
         {
-            c1chip_point -= chipvalue;
+            c1chip_point = Math.Max(0, c1chip_point - chipvalue);
             c1chip_text.text = c1chip_point.ToString();
             if (c1chip_point == 0)
             {
@@ -2830,7 +2828,7 @@ public class card52buttoncon : MonoBehaviour
             else
             {
                 // The club and diamond handlers also force the marker back on for any non-zero
-                // result, including negative ones.
+                // result.
                 c1chip.SetActive(true);
             }
 
@@ -2844,7 +2842,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c2chip_point != 0)
         {
-            c2chip_point -= chipvalue;
+            c2chip_point = Math.Max(0, c2chip_point - chipvalue);
             c2chip_text.text = c2chip_point.ToString();
             if (c2chip_point == 0)
             {
@@ -2862,7 +2860,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c3chip_point != 0)
         {
-            c3chip_point -= chipvalue;
+            c3chip_point = Math.Max(0, c3chip_point - chipvalue);
             c3chip_text.text = c3chip_point.ToString();
             if (c3chip_point == 0)
             {
@@ -2881,7 +2879,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c4chip_point != 0)
         {
-            c4chip_point -= chipvalue;
+            c4chip_point = Math.Max(0, c4chip_point - chipvalue);
             c4chip_text.text = c4chip_point.ToString();
             if (c4chip_point == 0)
             {
@@ -2900,7 +2898,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c5chip_point != 0)
         {
-            c5chip_point -= chipvalue;
+            c5chip_point = Math.Max(0, c5chip_point - chipvalue);
             c5chip_text.text = c5chip_point.ToString();
             if (c5chip_point == 0)
             {
@@ -2921,7 +2919,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c6chip_point != 0)
         {
-            c6chip_point -= chipvalue;
+            c6chip_point = Math.Max(0, c6chip_point - chipvalue);
             c6chip_text.text = c6chip_point.ToString();
             if (c6chip_point == 0)
             {
@@ -2941,7 +2939,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c7chip_point != 0)
         {
-            c7chip_point -= chipvalue;
+            c7chip_point = Math.Max(0, c7chip_point - chipvalue);
             c7chip_text.text = c7chip_point.ToString();
             if (c7chip_point == 0)
             {
@@ -2960,7 +2958,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c8chip_point != 0)
         {
-            c8chip_point -= chipvalue;
+            c8chip_point = Math.Max(0, c8chip_point - chipvalue);
             c8chip_text.text = c8chip_point.ToString();
             if (c8chip_point == 0)
             {
@@ -2979,7 +2977,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c9chip_point != 0)
         {
-            c9chip_point -= chipvalue;
+            c9chip_point = Math.Max(0, c9chip_point - chipvalue);
             c9chip_text.text = c9chip_point.ToString();
             if (c9chip_point == 0)
             {
@@ -2998,7 +2996,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c10chip_point != 0)
         {
-            c10chip_point -= chipvalue;
+            c10chip_point = Math.Max(0, c10chip_point - chipvalue);
             c10chip_text.text = c10chip_point.ToString();
             if (c10chip_point == 0)
             {
@@ -3017,7 +3015,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c11chip_point != 0)
         {
-            c11chip_point -= chipvalue;
+            c11chip_point = Math.Max(0, c11chip_point - chipvalue);
             c11chip_text.text = c11chip_point.ToString();
             if (c11chip_point == 0)
             {
@@ -3036,7 +3034,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c12chip_point != 0)
         {
-            c12chip_point -= chipvalue;
+            c12chip_point = Math.Max(0, c12chip_point - chipvalue);
             c12chip_text.text = c12chip_point.ToString();
             if (c12chip_point == 0)
             {
@@ -3055,7 +3053,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c13chip_point != 0)
         {
-            c13chip_point -= chipvalue;
+            c13chip_point = Math.Max(0, c13chip_point - chipvalue);
             c13chip_text.text = c13chip_point.ToString();
             if (c13chip_point == 0)
             {
@@ -3080,7 +3078,7 @@ public class card52buttoncon : MonoBehaviour
         // 0, otherwise show the marker.
         if (Input.GetMouseButtonDown(1) && d1chip_point != 0)
         {
-            d1chip_point -= chipvalue;
+            d1chip_point = Math.Max(0, d1chip_point - chipvalue);
             d1chip_text.text = d1chip_point.ToString();
             if (d1chip_point == 0)
             {
@@ -3101,7 +3099,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d2chip_point != 0)
         {
-            d2chip_point -= chipvalue;
+            d2chip_point = Math.Max(0, d2chip_point - chipvalue);
             d2chip_text.text = d2chip_point.ToString();
             if (d2chip_point == 0)
             {
@@ -3119,7 +3117,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d3chip_point != 0)
         {
-            d3chip_point -= chipvalue;
+            d3chip_point = Math.Max(0, d3chip_point - chipvalue);
             d3chip_text.text = d3chip_point.ToString();
             if (d3chip_point == 0)
             {
@@ -3138,7 +3136,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d4chip_point != 0)
         {
-            d4chip_point -= chipvalue;
+            d4chip_point = Math.Max(0, d4chip_point - chipvalue);
             d4chip_text.text = d4chip_point.ToString();
             if (d4chip_point == 0)
             {
@@ -3157,7 +3155,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d5chip_point != 0)
         {
-            d5chip_point -= chipvalue;
+            d5chip_point = Math.Max(0, d5chip_point - chipvalue);
             d5chip_text.text = d5chip_point.ToString();
             if (d5chip_point == 0)
             {
@@ -3178,7 +3176,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d6chip_point != 0)
         {
-            d6chip_point -= chipvalue;
+            d6chip_point = Math.Max(0, d6chip_point - chipvalue);
             d6chip_text.text = d6chip_point.ToString();
             if (d6chip_point == 0)
             {
@@ -3198,7 +3196,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d7chip_point != 0)
         {
-            d7chip_point -= chipvalue;
+            d7chip_point = Math.Max(0, d7chip_point - chipvalue);
             d7chip_text.text = d7chip_point.ToString();
             if (d7chip_point == 0)
             {
@@ -3217,7 +3215,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d8chip_point != 0)
         {
-            d8chip_point -= chipvalue;
+            d8chip_point = Math.Max(0, d8chip_point - chipvalue);
             d8chip_text.text = d8chip_point.ToString();
             if (d8chip_point == 0)
             {
@@ -3236,7 +3234,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d9chip_point != 0)
         {
-            d9chip_point -= chipvalue;
+            d9chip_point = Math.Max(0, d9chip_point - chipvalue);
             d9chip_text.text = d9chip_point.ToString();
             if (d9chip_point == 0)
             {
@@ -3255,7 +3253,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d10chip_point != 0)
         {
-            d10chip_point -= chipvalue;
+            d10chip_point = Math.Max(0, d10chip_point - chipvalue);
             d10chip_text.text = d10chip_point.ToString();
             if (d10chip_point == 0)
             {
@@ -3274,7 +3272,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d11chip_point != 0)
         {
-            d11chip_point -= chipvalue;
+            d11chip_point = Math.Max(0, d11chip_point - chipvalue);
             d11chip_text.text = d11chip_point.ToString();
             if (d11chip_point == 0)
             {
@@ -3293,7 +3291,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d12chip_point != 0)
         {
-            d12chip_point -= chipvalue;
+            d12chip_point = Math.Max(0, d12chip_point - chipvalue);
             d12chip_text.text = d12chip_point.ToString();
             if (d12chip_point == 0)
             {
@@ -3312,7 +3310,7 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d13chip_point != 0)
         {
-            d13chip_point -= chipvalue;
+            d13chip_point = Math.Max(0, d13chip_point - chipvalue);
             d13chip_text.text = d13chip_point.ToString();
             if (d13chip_point == 0)
             {
@@ -3331,64 +3329,63 @@ public class card52buttoncon : MonoBehaviour
 
     public void Double()
     {
-        // Doubles only the texts; the _point fields keep their earlier values. For example, text
-        // 10 becomes 20, but the next left-click on that card with the 5 chip rewrites the text as
-        // _point + 5 = 15. Every text must parse as an int.
-        s1chip_text.text = (int.Parse(s1chip_text.text) * 2).ToString();
-        s2chip_text.text = (int.Parse(s2chip_text.text) * 2).ToString();
-        s3chip_text.text = (int.Parse(s3chip_text.text) * 2).ToString();
-        s4chip_text.text = (int.Parse(s4chip_text.text) * 2).ToString();
-        s5chip_text.text = (int.Parse(s5chip_text.text) * 2).ToString();
-        s6chip_text.text = (int.Parse(s6chip_text.text) * 2).ToString();
-        s7chip_text.text = (int.Parse(s7chip_text.text) * 2).ToString();
-        s8chip_text.text = (int.Parse(s8chip_text.text) * 2).ToString();
-        s9chip_text.text = (int.Parse(s9chip_text.text) * 2).ToString();
-        s10chip_text.text = (int.Parse(s10chip_text.text) * 2).ToString();
-        s11chip_text.text = (int.Parse(s11chip_text.text) * 2).ToString();
-        s12chip_text.text = (int.Parse(s12chip_text.text) * 2).ToString();
-        s13chip_text.text = (int.Parse(s13chip_text.text) * 2).ToString();
+        // Doubles each text and sets its _point field to the same value, so a later click adds to
+        // the doubled stake. Every text must parse as an int.
+        s1chip_text.text = (s1chip_point = int.Parse(s1chip_text.text) * 2).ToString();
+        s2chip_text.text = (s2chip_point = int.Parse(s2chip_text.text) * 2).ToString();
+        s3chip_text.text = (s3chip_point = int.Parse(s3chip_text.text) * 2).ToString();
+        s4chip_text.text = (s4chip_point = int.Parse(s4chip_text.text) * 2).ToString();
+        s5chip_text.text = (s5chip_point = int.Parse(s5chip_text.text) * 2).ToString();
+        s6chip_text.text = (s6chip_point = int.Parse(s6chip_text.text) * 2).ToString();
+        s7chip_text.text = (s7chip_point = int.Parse(s7chip_text.text) * 2).ToString();
+        s8chip_text.text = (s8chip_point = int.Parse(s8chip_text.text) * 2).ToString();
+        s9chip_text.text = (s9chip_point = int.Parse(s9chip_text.text) * 2).ToString();
+        s10chip_text.text = (s10chip_point = int.Parse(s10chip_text.text) * 2).ToString();
+        s11chip_text.text = (s11chip_point = int.Parse(s11chip_text.text) * 2).ToString();
+        s12chip_text.text = (s12chip_point = int.Parse(s12chip_text.text) * 2).ToString();
+        s13chip_text.text = (s13chip_point = int.Parse(s13chip_text.text) * 2).ToString();
 
-        d1chip_text.text = (int.Parse(d1chip_text.text) * 2).ToString();
-        d2chip_text.text = (int.Parse(d2chip_text.text) * 2).ToString();
-        d3chip_text.text = (int.Parse(d3chip_text.text) * 2).ToString();
-        d4chip_text.text = (int.Parse(d4chip_text.text) * 2).ToString();
-        d5chip_text.text = (int.Parse(d5chip_text.text) * 2).ToString();
-        d6chip_text.text = (int.Parse(d6chip_text.text) * 2).ToString();
-        d7chip_text.text = (int.Parse(d7chip_text.text) * 2).ToString();
-        d8chip_text.text = (int.Parse(d8chip_text.text) * 2).ToString();
-        d9chip_text.text = (int.Parse(d9chip_text.text) * 2).ToString();
-        d10chip_text.text = (int.Parse(d10chip_text.text) * 2).ToString();
-        d11chip_text.text = (int.Parse(d11chip_text.text) * 2).ToString();
-        d12chip_text.text = (int.Parse(d12chip_text.text) * 2).ToString();
-        d13chip_text.text = (int.Parse(d13chip_text.text) * 2).ToString();
+        d1chip_text.text = (d1chip_point = int.Parse(d1chip_text.text) * 2).ToString();
+        d2chip_text.text = (d2chip_point = int.Parse(d2chip_text.text) * 2).ToString();
+        d3chip_text.text = (d3chip_point = int.Parse(d3chip_text.text) * 2).ToString();
+        d4chip_text.text = (d4chip_point = int.Parse(d4chip_text.text) * 2).ToString();
+        d5chip_text.text = (d5chip_point = int.Parse(d5chip_text.text) * 2).ToString();
+        d6chip_text.text = (d6chip_point = int.Parse(d6chip_text.text) * 2).ToString();
+        d7chip_text.text = (d7chip_point = int.Parse(d7chip_text.text) * 2).ToString();
+        d8chip_text.text = (d8chip_point = int.Parse(d8chip_text.text) * 2).ToString();
+        d9chip_text.text = (d9chip_point = int.Parse(d9chip_text.text) * 2).ToString();
+        d10chip_text.text = (d10chip_point = int.Parse(d10chip_text.text) * 2).ToString();
+        d11chip_text.text = (d11chip_point = int.Parse(d11chip_text.text) * 2).ToString();
+        d12chip_text.text = (d12chip_point = int.Parse(d12chip_text.text) * 2).ToString();
+        d13chip_text.text = (d13chip_point = int.Parse(d13chip_text.text) * 2).ToString();
 
-        h1chip_text.text = (int.Parse(h1chip_text.text) * 2).ToString();
-        h2chip_text.text = (int.Parse(h2chip_text.text) * 2).ToString();
-        h3chip_text.text = (int.Parse(h3chip_text.text) * 2).ToString();
-        h4chip_text.text = (int.Parse(h4chip_text.text) * 2).ToString();
-        h5chip_text.text = (int.Parse(h5chip_text.text) * 2).ToString();
-        h6chip_text.text = (int.Parse(h6chip_text.text) * 2).ToString();
-        h7chip_text.text = (int.Parse(h7chip_text.text) * 2).ToString();
-        h8chip_text.text = (int.Parse(h8chip_text.text) * 2).ToString();
-        h9chip_text.text = (int.Parse(h9chip_text.text) * 2).ToString();
-        h10chip_text.text = (int.Parse(h10chip_text.text) * 2).ToString();
-        h11chip_text.text = (int.Parse(h11chip_text.text) * 2).ToString();
-        h12chip_text.text = (int.Parse(h12chip_text.text) * 2).ToString();
-        h13chip_text.text = (int.Parse(h13chip_text.text) * 2).ToString();
+        h1chip_text.text = (h1chip_point = int.Parse(h1chip_text.text) * 2).ToString();
+        h2chip_text.text = (h2chip_point = int.Parse(h2chip_text.text) * 2).ToString();
+        h3chip_text.text = (h3chip_point = int.Parse(h3chip_text.text) * 2).ToString();
+        h4chip_text.text = (h4chip_point = int.Parse(h4chip_text.text) * 2).ToString();
+        h5chip_text.text = (h5chip_point = int.Parse(h5chip_text.text) * 2).ToString();
+        h6chip_text.text = (h6chip_point = int.Parse(h6chip_text.text) * 2).ToString();
+        h7chip_text.text = (h7chip_point = int.Parse(h7chip_text.text) * 2).ToString();
+        h8chip_text.text = (h8chip_point = int.Parse(h8chip_text.text) * 2).ToString();
+        h9chip_text.text = (h9chip_point = int.Parse(h9chip_text.text) * 2).ToString();
+        h10chip_text.text = (h10chip_point = int.Parse(h10chip_text.text) * 2).ToString();
+        h11chip_text.text = (h11chip_point = int.Parse(h11chip_text.text) * 2).ToString();
+        h12chip_text.text = (h12chip_point = int.Parse(h12chip_text.text) * 2).ToString();
+        h13chip_text.text = (h13chip_point = int.Parse(h13chip_text.text) * 2).ToString();
 
-        c1chip_text.text = (int.Parse(c1chip_text.text) * 2).ToString();
-        c2chip_text.text = (int.Parse(c2chip_text.text) * 2).ToString();
-        c3chip_text.text = (int.Parse(c3chip_text.text) * 2).ToString();
-        c4chip_text.text = (int.Parse(c4chip_text.text) * 2).ToString();
-        c5chip_text.text = (int.Parse(c5chip_text.text) * 2).ToString();
-        c6chip_text.text = (int.Parse(c6chip_text.text) * 2).ToString();
-        c7chip_text.text = (int.Parse(c7chip_text.text) * 2).ToString();
-        c8chip_text.text = (int.Parse(c8chip_text.text) * 2).ToString();
-        c9chip_text.text = (int.Parse(c9chip_text.text) * 2).ToString();
-        c10chip_text.text = (int.Parse(c10chip_text.text) * 2).ToString();
-        c11chip_text.text = (int.Parse(c11chip_text.text) * 2).ToString();
-        c12chip_text.text = (int.Parse(c12chip_text.text) * 2).ToString();
-        c13chip_text.text = (int.Parse(c13chip_text.text) * 2).ToString();
+        c1chip_text.text = (c1chip_point = int.Parse(c1chip_text.text) * 2).ToString();
+        c2chip_text.text = (c2chip_point = int.Parse(c2chip_text.text) * 2).ToString();
+        c3chip_text.text = (c3chip_point = int.Parse(c3chip_text.text) * 2).ToString();
+        c4chip_text.text = (c4chip_point = int.Parse(c4chip_text.text) * 2).ToString();
+        c5chip_text.text = (c5chip_point = int.Parse(c5chip_text.text) * 2).ToString();
+        c6chip_text.text = (c6chip_point = int.Parse(c6chip_text.text) * 2).ToString();
+        c7chip_text.text = (c7chip_point = int.Parse(c7chip_text.text) * 2).ToString();
+        c8chip_text.text = (c8chip_point = int.Parse(c8chip_text.text) * 2).ToString();
+        c9chip_text.text = (c9chip_point = int.Parse(c9chip_text.text) * 2).ToString();
+        c10chip_text.text = (c10chip_point = int.Parse(c10chip_text.text) * 2).ToString();
+        c11chip_text.text = (c11chip_point = int.Parse(c11chip_text.text) * 2).ToString();
+        c12chip_text.text = (c12chip_point = int.Parse(c12chip_text.text) * 2).ToString();
+        c13chip_text.text = (c13chip_point = int.Parse(c13chip_text.text) * 2).ToString();
 
         // The price is recomputed from the doubled texts, so the displayed total also doubles. For
         // example, 15 becomes 30.
@@ -3585,67 +3582,66 @@ public class card52buttoncon : MonoBehaviour
     }
 
     /// <summary>
-    /// Restores stakes saved by StorePoints into the texts only. GetInt returns 0 for keys that
-    /// were never saved, so a first run restores an empty board. The _point fields are not
-    /// restored, so a later click on a card rewrites its text from _point.
+    /// Restores stakes saved by StorePoints into the texts and the _point fields. GetInt returns 0
+    /// for keys that were never saved, so a first run restores an empty board.
     /// </summary>
     public void Repeate()
     {
-        s1chip_text.text = (PlayerPrefs.GetInt("s1_point")).ToString();
-        s2chip_text.text = (PlayerPrefs.GetInt("s2_point")).ToString();
-        s3chip_text.text = (PlayerPrefs.GetInt("s3_point")).ToString();
-        s4chip_text.text = (PlayerPrefs.GetInt("s4_point")).ToString();
-        s5chip_text.text = (PlayerPrefs.GetInt("s5_point")).ToString();
-        s6chip_text.text = (PlayerPrefs.GetInt("s6_point")).ToString();
-        s7chip_text.text = (PlayerPrefs.GetInt("s7_point")).ToString();
-        s8chip_text.text = (PlayerPrefs.GetInt("s8_point")).ToString();
-        s9chip_text.text = (PlayerPrefs.GetInt("s9_point")).ToString();
-        s10chip_text.text = (PlayerPrefs.GetInt("s10_point")).ToString();
-        s11chip_text.text = (PlayerPrefs.GetInt("s11_point")).ToString();
-        s12chip_text.text = (PlayerPrefs.GetInt("s12_point")).ToString();
-        s13chip_text.text = (PlayerPrefs.GetInt("s13_point")).ToString();
+        s1chip_text.text = (s1chip_point = PlayerPrefs.GetInt("s1_point")).ToString();
+        s2chip_text.text = (s2chip_point = PlayerPrefs.GetInt("s2_point")).ToString();
+        s3chip_text.text = (s3chip_point = PlayerPrefs.GetInt("s3_point")).ToString();
+        s4chip_text.text = (s4chip_point = PlayerPrefs.GetInt("s4_point")).ToString();
+        s5chip_text.text = (s5chip_point = PlayerPrefs.GetInt("s5_point")).ToString();
+        s6chip_text.text = (s6chip_point = PlayerPrefs.GetInt("s6_point")).ToString();
+        s7chip_text.text = (s7chip_point = PlayerPrefs.GetInt("s7_point")).ToString();
+        s8chip_text.text = (s8chip_point = PlayerPrefs.GetInt("s8_point")).ToString();
+        s9chip_text.text = (s9chip_point = PlayerPrefs.GetInt("s9_point")).ToString();
+        s10chip_text.text = (s10chip_point = PlayerPrefs.GetInt("s10_point")).ToString();
+        s11chip_text.text = (s11chip_point = PlayerPrefs.GetInt("s11_point")).ToString();
+        s12chip_text.text = (s12chip_point = PlayerPrefs.GetInt("s12_point")).ToString();
+        s13chip_text.text = (s13chip_point = PlayerPrefs.GetInt("s13_point")).ToString();
 
-        d1chip_text.text = (PlayerPrefs.GetInt("d1_point")).ToString();
-        d2chip_text.text = (PlayerPrefs.GetInt("d2_point")).ToString();
-        d3chip_text.text = (PlayerPrefs.GetInt("d3_point")).ToString();
-        d4chip_text.text = (PlayerPrefs.GetInt("d4_point")).ToString();
-        d5chip_text.text = (PlayerPrefs.GetInt("d5_point")).ToString();
-        d6chip_text.text = (PlayerPrefs.GetInt("d6_point")).ToString();
-        d7chip_text.text = (PlayerPrefs.GetInt("d7_point")).ToString();
-        d8chip_text.text = (PlayerPrefs.GetInt("d8_point")).ToString();
-        d9chip_text.text = (PlayerPrefs.GetInt("d9_point")).ToString();
-        d10chip_text.text = (PlayerPrefs.GetInt("d10_point")).ToString();
-        d11chip_text.text = (PlayerPrefs.GetInt("d11_point")).ToString();
-        d12chip_text.text = (PlayerPrefs.GetInt("d12_point")).ToString();
-        d13chip_text.text = (PlayerPrefs.GetInt("d13_point")).ToString();
+        d1chip_text.text = (d1chip_point = PlayerPrefs.GetInt("d1_point")).ToString();
+        d2chip_text.text = (d2chip_point = PlayerPrefs.GetInt("d2_point")).ToString();
+        d3chip_text.text = (d3chip_point = PlayerPrefs.GetInt("d3_point")).ToString();
+        d4chip_text.text = (d4chip_point = PlayerPrefs.GetInt("d4_point")).ToString();
+        d5chip_text.text = (d5chip_point = PlayerPrefs.GetInt("d5_point")).ToString();
+        d6chip_text.text = (d6chip_point = PlayerPrefs.GetInt("d6_point")).ToString();
+        d7chip_text.text = (d7chip_point = PlayerPrefs.GetInt("d7_point")).ToString();
+        d8chip_text.text = (d8chip_point = PlayerPrefs.GetInt("d8_point")).ToString();
+        d9chip_text.text = (d9chip_point = PlayerPrefs.GetInt("d9_point")).ToString();
+        d10chip_text.text = (d10chip_point = PlayerPrefs.GetInt("d10_point")).ToString();
+        d11chip_text.text = (d11chip_point = PlayerPrefs.GetInt("d11_point")).ToString();
+        d12chip_text.text = (d12chip_point = PlayerPrefs.GetInt("d12_point")).ToString();
+        d13chip_text.text = (d13chip_point = PlayerPrefs.GetInt("d13_point")).ToString();
 
-        h1chip_text.text = (PlayerPrefs.GetInt("h1_point")).ToString();
-        h2chip_text.text = (PlayerPrefs.GetInt("h2_point")).ToString();
-        h3chip_text.text = (PlayerPrefs.GetInt("h3_point")).ToString();
-        h4chip_text.text = (PlayerPrefs.GetInt("h4_point")).ToString();
-        h5chip_text.text = (PlayerPrefs.GetInt("h5_point")).ToString();
-        h6chip_text.text = (PlayerPrefs.GetInt("h6_point")).ToString();
-        h7chip_text.text = (PlayerPrefs.GetInt("h7_point")).ToString();
-        h8chip_text.text = (PlayerPrefs.GetInt("h8_point")).ToString();
-        h9chip_text.text = (PlayerPrefs.GetInt("h9_point")).ToString();
-        h10chip_text.text = (PlayerPrefs.GetInt("h10_point")).ToString();
-        h11chip_text.text = (PlayerPrefs.GetInt("h11_point")).ToString();
-        h12chip_text.text = (PlayerPrefs.GetInt("h12_point")).ToString();
-        h13chip_text.text = (PlayerPrefs.GetInt("h13_point")).ToString();
+        h1chip_text.text = (h1chip_point = PlayerPrefs.GetInt("h1_point")).ToString();
+        h2chip_text.text = (h2chip_point = PlayerPrefs.GetInt("h2_point")).ToString();
+        h3chip_text.text = (h3chip_point = PlayerPrefs.GetInt("h3_point")).ToString();
+        h4chip_text.text = (h4chip_point = PlayerPrefs.GetInt("h4_point")).ToString();
+        h5chip_text.text = (h5chip_point = PlayerPrefs.GetInt("h5_point")).ToString();
+        h6chip_text.text = (h6chip_point = PlayerPrefs.GetInt("h6_point")).ToString();
+        h7chip_text.text = (h7chip_point = PlayerPrefs.GetInt("h7_point")).ToString();
+        h8chip_text.text = (h8chip_point = PlayerPrefs.GetInt("h8_point")).ToString();
+        h9chip_text.text = (h9chip_point = PlayerPrefs.GetInt("h9_point")).ToString();
+        h10chip_text.text = (h10chip_point = PlayerPrefs.GetInt("h10_point")).ToString();
+        h11chip_text.text = (h11chip_point = PlayerPrefs.GetInt("h11_point")).ToString();
+        h12chip_text.text = (h12chip_point = PlayerPrefs.GetInt("h12_point")).ToString();
+        h13chip_text.text = (h13chip_point = PlayerPrefs.GetInt("h13_point")).ToString();
 
-        c1chip_text.text = (PlayerPrefs.GetInt("c1_point")).ToString();
-        c2chip_text.text = (PlayerPrefs.GetInt("c2_point")).ToString();
-        c3chip_text.text = (PlayerPrefs.GetInt("c3_point")).ToString();
-        c4chip_text.text = (PlayerPrefs.GetInt("c4_point")).ToString();
-        c5chip_text.text = (PlayerPrefs.GetInt("c5_point")).ToString();
-        c6chip_text.text = (PlayerPrefs.GetInt("c6_point")).ToString();
-        c7chip_text.text = (PlayerPrefs.GetInt("c7_point")).ToString();
-        c8chip_text.text = (PlayerPrefs.GetInt("c8_point")).ToString();
-        c9chip_text.text = (PlayerPrefs.GetInt("c9_point")).ToString();
-        c10chip_text.text = (PlayerPrefs.GetInt("c10_point")).ToString();
-        c11chip_text.text = (PlayerPrefs.GetInt("c11_point")).ToString();
-        c12chip_text.text = (PlayerPrefs.GetInt("c12_point")).ToString();
-        c13chip_text.text = (PlayerPrefs.GetInt("c13_point")).ToString();
+        c1chip_text.text = (c1chip_point = PlayerPrefs.GetInt("c1_point")).ToString();
+        c2chip_text.text = (c2chip_point = PlayerPrefs.GetInt("c2_point")).ToString();
+        c3chip_text.text = (c3chip_point = PlayerPrefs.GetInt("c3_point")).ToString();
+        c4chip_text.text = (c4chip_point = PlayerPrefs.GetInt("c4_point")).ToString();
+        c5chip_text.text = (c5chip_point = PlayerPrefs.GetInt("c5_point")).ToString();
+        c6chip_text.text = (c6chip_point = PlayerPrefs.GetInt("c6_point")).ToString();
+        c7chip_text.text = (c7chip_point = PlayerPrefs.GetInt("c7_point")).ToString();
+        c8chip_text.text = (c8chip_point = PlayerPrefs.GetInt("c8_point")).ToString();
+        c9chip_text.text = (c9chip_point = PlayerPrefs.GetInt("c9_point")).ToString();
+        c10chip_text.text = (c10chip_point = PlayerPrefs.GetInt("c10_point")).ToString();
+        c11chip_text.text = (c11chip_point = PlayerPrefs.GetInt("c11_point")).ToString();
+        c12chip_text.text = (c12chip_point = PlayerPrefs.GetInt("c12_point")).ToString();
+        c13chip_text.text = (c13chip_point = PlayerPrefs.GetInt("c13_point")).ToString();
         // Markers are only switched on for positive stakes, never off. A marker left visible from
         // the current board stays visible when the restored stake is 0 or negative.
         if (int.Parse(s1chip_text.text) > 0)
@@ -4506,55 +4502,54 @@ public class card52buttoncon : MonoBehaviour
 
     /// <summary>
     /// The right-click and non-zero check is made on the ace of spades only. Once it passes, all 13
-    /// spades are reduced by the current chip, even those already at 0, so a card at 0 drops to
-    /// -chipvalue. Every marker is set visible, including those that reach 0. ALL_C_R, ALL_D_R and
-    /// ALL_H_R follow the same rule for their suits.
+    /// spades are reduced by the current chip, none below 0, and only the markers of cards left
+    /// with a stake stay visible. ALL_C_R, ALL_D_R and ALL_H_R follow the same rule for their suits.
     /// </summary>
     public void ALL_S_R()
     {
         if (Input.GetMouseButtonDown(1) && s1chip_point != 0)
         {
-            s1chip_point -= chipvalue;
+            s1chip_point = Math.Max(0, s1chip_point - chipvalue);
             s1chip_text.text = s1chip_point.ToString();
-            s1chip.SetActive(true);
-            s2chip_point -= chipvalue;
+            s1chip.SetActive(s1chip_point != 0);
+            s2chip_point = Math.Max(0, s2chip_point - chipvalue);
             s2chip_text.text = s2chip_point.ToString();
-            s2chip.SetActive(true);
-            s3chip_point -= chipvalue;
+            s2chip.SetActive(s2chip_point != 0);
+            s3chip_point = Math.Max(0, s3chip_point - chipvalue);
             s3chip_text.text = s3chip_point.ToString();
-            s3chip.SetActive(true);
-            s4chip_point -= chipvalue;
+            s3chip.SetActive(s3chip_point != 0);
+            s4chip_point = Math.Max(0, s4chip_point - chipvalue);
             s4chip_text.text = s4chip_point.ToString();
-            s4chip.SetActive(true);
-            s5chip_point -= chipvalue;
+            s4chip.SetActive(s4chip_point != 0);
+            s5chip_point = Math.Max(0, s5chip_point - chipvalue);
             s5chip_text.text = s5chip_point.ToString();
-            s5chip.SetActive(true);
-            s6chip_point -= chipvalue;
+            s5chip.SetActive(s5chip_point != 0);
+            s6chip_point = Math.Max(0, s6chip_point - chipvalue);
             s6chip_text.text = s6chip_point.ToString();
-            s6chip.SetActive(true);
-            s7chip_point -= chipvalue;
+            s6chip.SetActive(s6chip_point != 0);
+            s7chip_point = Math.Max(0, s7chip_point - chipvalue);
             s7chip_text.text = s7chip_point.ToString();
-            s7chip.SetActive(true);
-            s8chip_point -= chipvalue;
+            s7chip.SetActive(s7chip_point != 0);
+            s8chip_point = Math.Max(0, s8chip_point - chipvalue);
             s8chip_text.text = s8chip_point.ToString();
-            s8chip.SetActive(true);
-            s9chip_point -= chipvalue;
+            s8chip.SetActive(s8chip_point != 0);
+            s9chip_point = Math.Max(0, s9chip_point - chipvalue);
             s9chip_text.text = s9chip_point.ToString();
-            s9chip.SetActive(true);
-            s10chip_point -= chipvalue;
+            s9chip.SetActive(s9chip_point != 0);
+            s10chip_point = Math.Max(0, s10chip_point - chipvalue);
             s10chip_text.text = s10chip_point.ToString();
-            s10chip.SetActive(true);
-            s11chip_point -= chipvalue;
+            s10chip.SetActive(s10chip_point != 0);
+            s11chip_point = Math.Max(0, s11chip_point - chipvalue);
             s11chip_text.text = s11chip_point.ToString();
-            s11chip.SetActive(true);
-            s12chip_point -= chipvalue;
+            s11chip.SetActive(s11chip_point != 0);
+            s12chip_point = Math.Max(0, s12chip_point - chipvalue);
             s12chip_text.text = s12chip_point.ToString();
-            s12chip.SetActive(true);
-            s13chip_point -= chipvalue;
+            s12chip.SetActive(s12chip_point != 0);
+            s13chip_point = Math.Max(0, s13chip_point - chipvalue);
             s13chip_text.text = s13chip_point.ToString();
-            s13chip.SetActive(true);
-            // A single recompute after all 13 changes. For example, with the 5 chip the total
-            // drops by 65.
+            s13chip.SetActive(s13chip_point != 0);
+            // A single recompute after all 13 changes. For example, with the 5 chip and every
+            // spade staked, the total drops by 65.
             updateTicketPrice();
         }
     }
@@ -4563,45 +4558,45 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && c1chip_point != 0)
         {
-            c1chip_point -= chipvalue;
+            c1chip_point = Math.Max(0, c1chip_point - chipvalue);
             c1chip_text.text = c1chip_point.ToString();
-            c1chip.SetActive(true);
-            c2chip_point -= chipvalue;
+            c1chip.SetActive(c1chip_point != 0);
+            c2chip_point = Math.Max(0, c2chip_point - chipvalue);
             c2chip_text.text = c2chip_point.ToString();
-            c2chip.SetActive(true);
-            c3chip_point -= chipvalue;
+            c2chip.SetActive(c2chip_point != 0);
+            c3chip_point = Math.Max(0, c3chip_point - chipvalue);
             c3chip_text.text = c3chip_point.ToString();
-            c3chip.SetActive(true);
-            c4chip_point -= chipvalue;
+            c3chip.SetActive(c3chip_point != 0);
+            c4chip_point = Math.Max(0, c4chip_point - chipvalue);
             c4chip_text.text = c4chip_point.ToString();
-            c4chip.SetActive(true);
-            c5chip_point -= chipvalue;
+            c4chip.SetActive(c4chip_point != 0);
+            c5chip_point = Math.Max(0, c5chip_point - chipvalue);
             c5chip_text.text = c5chip_point.ToString();
-            c5chip.SetActive(true);
-            c6chip_point -= chipvalue;
+            c5chip.SetActive(c5chip_point != 0);
+            c6chip_point = Math.Max(0, c6chip_point - chipvalue);
             c6chip_text.text = c6chip_point.ToString();
-            c6chip.SetActive(true);
-            c7chip_point -= chipvalue;
+            c6chip.SetActive(c6chip_point != 0);
+            c7chip_point = Math.Max(0, c7chip_point - chipvalue);
             c7chip_text.text = c7chip_point.ToString();
-            c7chip.SetActive(true);
-            c8chip_point -= chipvalue;
+            c7chip.SetActive(c7chip_point != 0);
+            c8chip_point = Math.Max(0, c8chip_point - chipvalue);
             c8chip_text.text = c8chip_point.ToString();
-            c8chip.SetActive(true);
-            c9chip_point -= chipvalue;
+            c8chip.SetActive(c8chip_point != 0);
+            c9chip_point = Math.Max(0, c9chip_point - chipvalue);
             c9chip_text.text = c9chip_point.ToString();
-            c9chip.SetActive(true);
-            c10chip_point -= chipvalue;
+            c9chip.SetActive(c9chip_point != 0);
+            c10chip_point = Math.Max(0, c10chip_point - chipvalue);
             c10chip_text.text = c10chip_point.ToString();
-            c10chip.SetActive(true);
-            c11chip_point -= chipvalue;
+            c10chip.SetActive(c10chip_point != 0);
+            c11chip_point = Math.Max(0, c11chip_point - chipvalue);
             c11chip_text.text = c11chip_point.ToString();
-            c11chip.SetActive(true);
-            c12chip_point -= chipvalue;
+            c11chip.SetActive(c11chip_point != 0);
+            c12chip_point = Math.Max(0, c12chip_point - chipvalue);
             c12chip_text.text = c12chip_point.ToString();
-            c12chip.SetActive(true);
-            c13chip_point -= chipvalue;
+            c12chip.SetActive(c12chip_point != 0);
+            c13chip_point = Math.Max(0, c13chip_point - chipvalue);
             c13chip_text.text = c13chip_point.ToString();
-            c13chip.SetActive(true);
+            c13chip.SetActive(c13chip_point != 0);
             updateTicketPrice();
         }
     }
@@ -4611,45 +4606,45 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && d1chip_point != 0)
         {
-            d1chip_point -= chipvalue;
+            d1chip_point = Math.Max(0, d1chip_point - chipvalue);
             d1chip_text.text = d1chip_point.ToString();
-            d1chip.SetActive(true);
-            d2chip_point -= chipvalue;
+            d1chip.SetActive(d1chip_point != 0);
+            d2chip_point = Math.Max(0, d2chip_point - chipvalue);
             d2chip_text.text = d2chip_point.ToString();
-            d2chip.SetActive(true);
-            d3chip_point -= chipvalue;
+            d2chip.SetActive(d2chip_point != 0);
+            d3chip_point = Math.Max(0, d3chip_point - chipvalue);
             d3chip_text.text = d3chip_point.ToString();
-            d3chip.SetActive(true);
-            d4chip_point -= chipvalue;
+            d3chip.SetActive(d3chip_point != 0);
+            d4chip_point = Math.Max(0, d4chip_point - chipvalue);
             d4chip_text.text = d4chip_point.ToString();
-            d4chip.SetActive(true);
-            d5chip_point -= chipvalue;
+            d4chip.SetActive(d4chip_point != 0);
+            d5chip_point = Math.Max(0, d5chip_point - chipvalue);
             d5chip_text.text = d5chip_point.ToString();
-            d5chip.SetActive(true);
-            d6chip_point -= chipvalue;
+            d5chip.SetActive(d5chip_point != 0);
+            d6chip_point = Math.Max(0, d6chip_point - chipvalue);
             d6chip_text.text = d6chip_point.ToString();
-            d6chip.SetActive(true);
-            d7chip_point -= chipvalue;
+            d6chip.SetActive(d6chip_point != 0);
+            d7chip_point = Math.Max(0, d7chip_point - chipvalue);
             d7chip_text.text = d7chip_point.ToString();
-            d7chip.SetActive(true);
-            d8chip_point -= chipvalue;
+            d7chip.SetActive(d7chip_point != 0);
+            d8chip_point = Math.Max(0, d8chip_point - chipvalue);
             d8chip_text.text = d8chip_point.ToString();
-            d8chip.SetActive(true);
-            d9chip_point -= chipvalue;
+            d8chip.SetActive(d8chip_point != 0);
+            d9chip_point = Math.Max(0, d9chip_point - chipvalue);
             d9chip_text.text = d9chip_point.ToString();
-            d9chip.SetActive(true);
-            d10chip_point -= chipvalue;
+            d9chip.SetActive(d9chip_point != 0);
+            d10chip_point = Math.Max(0, d10chip_point - chipvalue);
             d10chip_text.text = d10chip_point.ToString();
-            d10chip.SetActive(true);
-            d11chip_point -= chipvalue;
+            d10chip.SetActive(d10chip_point != 0);
+            d11chip_point = Math.Max(0, d11chip_point - chipvalue);
             d11chip_text.text = d11chip_point.ToString();
-            d11chip.SetActive(true);
-            d12chip_point -= chipvalue;
+            d11chip.SetActive(d11chip_point != 0);
+            d12chip_point = Math.Max(0, d12chip_point - chipvalue);
             d12chip_text.text = d12chip_point.ToString();
-            d12chip.SetActive(true);
-            d13chip_point -= chipvalue;
+            d12chip.SetActive(d12chip_point != 0);
+            d13chip_point = Math.Max(0, d13chip_point - chipvalue);
             d13chip_text.text = d13chip_point.ToString();
-            d13chip.SetActive(true);
+            d13chip.SetActive(d13chip_point != 0);
             updateTicketPrice();
         }
     }
@@ -4659,45 +4654,45 @@ public class card52buttoncon : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1) && h1chip_point != 0)
         {
-            h1chip_point -= chipvalue;
+            h1chip_point = Math.Max(0, h1chip_point - chipvalue);
             h1chip_text.text = h1chip_point.ToString();
-            h1chip.SetActive(true);
-            h2chip_point -= chipvalue;
+            h1chip.SetActive(h1chip_point != 0);
+            h2chip_point = Math.Max(0, h2chip_point - chipvalue);
             h2chip_text.text = h2chip_point.ToString();
-            h2chip.SetActive(true);
-            h3chip_point -= chipvalue;
+            h2chip.SetActive(h2chip_point != 0);
+            h3chip_point = Math.Max(0, h3chip_point - chipvalue);
             h3chip_text.text = h3chip_point.ToString();
-            h3chip.SetActive(true);
-            h4chip_point -= chipvalue;
+            h3chip.SetActive(h3chip_point != 0);
+            h4chip_point = Math.Max(0, h4chip_point - chipvalue);
             h4chip_text.text = h4chip_point.ToString();
-            h4chip.SetActive(true);
-            h5chip_point -= chipvalue;
+            h4chip.SetActive(h4chip_point != 0);
+            h5chip_point = Math.Max(0, h5chip_point - chipvalue);
             h5chip_text.text = h5chip_point.ToString();
-            h5chip.SetActive(true);
-            h6chip_point -= chipvalue;
+            h5chip.SetActive(h5chip_point != 0);
+            h6chip_point = Math.Max(0, h6chip_point - chipvalue);
             h6chip_text.text = h6chip_point.ToString();
-            h6chip.SetActive(true);
-            h7chip_point -= chipvalue;
+            h6chip.SetActive(h6chip_point != 0);
+            h7chip_point = Math.Max(0, h7chip_point - chipvalue);
             h7chip_text.text = h7chip_point.ToString();
-            h7chip.SetActive(true);
-            h8chip_point -= chipvalue;
+            h7chip.SetActive(h7chip_point != 0);
+            h8chip_point = Math.Max(0, h8chip_point - chipvalue);
             h8chip_text.text = h8chip_point.ToString();
-            h8chip.SetActive(true);
-            h9chip_point -= chipvalue;
+            h8chip.SetActive(h8chip_point != 0);
+            h9chip_point = Math.Max(0, h9chip_point - chipvalue);
             h9chip_text.text = h9chip_point.ToString();
-            h9chip.SetActive(true);
-            h10chip_point -= chipvalue;
+            h9chip.SetActive(h9chip_point != 0);
+            h10chip_point = Math.Max(0, h10chip_point - chipvalue);
             h10chip_text.text = h10chip_point.ToString();
-            h10chip.SetActive(true);
-            h11chip_point -= chipvalue;
+            h10chip.SetActive(h10chip_point != 0);
+            h11chip_point = Math.Max(0, h11chip_point - chipvalue);
             h11chip_text.text = h11chip_point.ToString();
-            h11chip.SetActive(true);
-            h12chip_point -= chipvalue;
+            h11chip.SetActive(h11chip_point != 0);
+            h12chip_point = Math.Max(0, h12chip_point - chipvalue);
             h12chip_text.text = h12chip_point.ToString();
-            h12chip.SetActive(true);
-            h13chip_point -= chipvalue;
+            h12chip.SetActive(h12chip_point != 0);
+            h13chip_point = Math.Max(0, h13chip_point - chipvalue);
             h13chip_text.text = h13chip_point.ToString();
-            h13chip.SetActive(true);
+            h13chip.SetActive(h13chip_point != 0);
             updateTicketPrice();
         }
     }

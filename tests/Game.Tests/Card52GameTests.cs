@@ -107,10 +107,11 @@ public class Card52GameTests
         Assert.False(board.c1chip.activeSelf);
         Assert.True(board.h1chip.activeSelf);
         Assert.Equal("10", board.h1chip_text.text);
+        // A chip larger than the stake takes off the stake, no more.
         game.Do("setchipvalue 50", "right d1cardRightclick");
-        Assert.Equal("-40", board.d1chip_text.text);
-        Assert.True(board.d1chip.activeSelf);
-        Assert.Equal("$ -30", board.ticketpriceText.text);
+        Assert.Equal("0", board.d1chip_text.text);
+        Assert.False(board.d1chip.activeSelf);
+        Assert.Equal("$ 10", board.ticketpriceText.text);
 
         game.Do("Clear", "setchipvalue 5", "ALLSpread", "ALLDiamonds", "ALLheart", "ALLClubs", "ALL_1", "ALL_13");
         Assert.Equal("$ 300", board.ticketpriceText.text);
@@ -119,12 +120,19 @@ public class Card52GameTests
         Assert.Equal("$ 40", board.ticketpriceText.text);
         Assert.Equal("5", board.s1chip_text.text);
         Assert.Equal("0", board.h7chip_text.text);
+        Assert.False(board.h7chip.activeSelf);
         game.Do("Double");
         Assert.Equal("$ 80", board.ticketpriceText.text);
         Assert.Equal("10", board.d13chip_text.text);
+        game.Do("d13CardClick");
+        Assert.Equal("15", board.d13chip_text.text);
         game.Do("Clear");
         Assert.Equal("$ 0", board.ticketpriceText.text);
         Assert.False(board.s1chip.activeSelf);
+        // With only the ace staked, a suit-wide right-click takes off the ace and leaves the rest at 0.
+        game.Do("S1CardClick", "right ALL_S_R");
+        Assert.Equal("$ 0", board.ticketpriceText.text);
+        Assert.False(board.s2chip.activeSelf);
 
         game.Do("setchipvalue 10", "CallRandomFunctions 8");
         Assert.Equal("$ 80", board.ticketpriceText.text);
@@ -179,6 +187,9 @@ public class Card52GameTests
         Assert.Equal(5, ticket.GetProperty("no52").GetInt32());
 
         game.Wait(1);
+        // A click after Repeate adds to the restored stake.
+        game.Do("Repeate", "S1CardClick");
+        Assert.Equal("15", board.s1chip_text.text);
         game.Do("ClearSavedData", "Repeate");
         Assert.Equal("$ 0", board.ticketpriceText.text);
         Assert.Equal("0", board.s1chip_text.text);
