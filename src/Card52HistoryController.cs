@@ -588,7 +588,7 @@ public class Card52HistoryController : MonoBehaviour
         p.StartInfo = info;
         p.Start();
 
-        p.WaitForExit();
+        p.Dispose();
 
     }
     public IEnumerator CancleTickets(string tid, string price)

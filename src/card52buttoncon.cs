@@ -357,7 +357,7 @@ public class card52buttoncon : MonoBehaviour
 
     /// <summary>
     /// Number of stake entries appended to the ticket text. It drives the three-per-line breaks and
-    /// is never reset in this class.
+    /// is reset where Buy starts each ticket's list.
     /// </summary>
     public int count;
     public AudioSource betsuccess;
@@ -737,7 +737,7 @@ public class card52buttoncon : MonoBehaviour
                     betsuccesstext.SetActive(false);
                     betsuccess.Play();
                     BuyBtn.enabled = true;
-                    balanceText.text = N["balance"].ToString();
+                    balanceText.text = (string)N["balance"];
                     // This saves the stakes a second time after success, so Repeate can restore
                     // the ticket that was just bought even though BET cleared the saved keys.
                     StorePoints();
@@ -828,13 +828,14 @@ public class card52buttoncon : MonoBehaviour
                             // clubs, diamonds, each from ace to king; labels are rank then suit
                             // letter (AS, 10H, KD).
                             string numbers = "";
+                            count = 0;
                             // Whether a card is listed depends on its _point field, while the
                             // value printed is its text. Click handlers, Repeate and Double keep
                             // the two equal.
                             if (s1chip_point != 0)
                             {
 
-                                // An ace entry never checks count and never starts a new line. It
+                                // The ace of spades comes first, so it never starts a new line. It
                                 // is appended with one leading space and then counted.
                                 numbers += string.Format(" {0}  Pt : {1}", "AS", s1chip_text.text);
                                 count++;
@@ -844,9 +845,8 @@ public class card52buttoncon : MonoBehaviour
                                 // count % 3 == 0 starts a new line, so after the first entry a
                                 // line break comes before the 4th, 7th, 10th entry and so on. For
                                 // example, with count starting at 0, stakes on 2S, 3S, 4S and 5S
-                                // print "2S, 3S, 4S" on one line and 5S on the next. count is a
-                                // field that Clear does not reset, so its value carries into the
-                                // next ticket's line breaks.
+                                // print "2S, 3S, 4S" on one line and 5S on the next. count is
+                                // reset to 0 where each ticket's list starts.
                                 if (count % 3 == 0)
                                 {
                                     numbers += string.Format("\n {0}  Pt : {1}", "2S", s2chip_text.text);
@@ -1056,9 +1056,7 @@ public class card52buttoncon : MonoBehaviour
                             if (h1chip_point != 0)
                             {
 
-                                // The same unconditional append as for the ace of spades: no
-                                // line-break check for the ace of hearts.
-                                numbers += string.Format(" {0}  Pt : {1}", "AH", h1chip_text.text);
+                                numbers += string.Format(count % 3 == 0 ? "\n {0}  Pt : {1}" : "  {0}  Pt : {1}", "AH", h1chip_text.text);
                                 count++;
                             }
                             if (h2chip_point != 0)
@@ -1273,9 +1271,7 @@ public class card52buttoncon : MonoBehaviour
                             if (c1chip_point != 0)
                             {
 
-                                // No line-break check for the ace of clubs either; only the count
-                                // increment below affects later entries.
-                                numbers += string.Format(" {0}  Pt : {1}", "AC", c1chip_text.text);
+                                numbers += string.Format(count % 3 == 0 ? "\n {0}  Pt : {1}" : "  {0}  Pt : {1}", "AC", c1chip_text.text);
                                 count++;
                             }
                             if (c2chip_point != 0)
@@ -1493,9 +1489,7 @@ public class card52buttoncon : MonoBehaviour
                             if (d1chip_point != 0)
                             {
 
-                                // No line-break check for the ace of diamonds; the diamonds block
-                                // is the last in the printed list.
-                                numbers += string.Format(" {0}  Pt : {1}", "AD", d1chip_text.text);
+                                numbers += string.Format(count % 3 == 0 ? "\n {0}  Pt : {1}" : "  {0}  Pt : {1}", "AD", d1chip_text.text);
                                 count++;
                             }
                             if (d2chip_point != 0)
@@ -1826,10 +1820,8 @@ public class card52buttoncon : MonoBehaviour
             };
 
             printJob.Start();
-            // WaitForExit blocks the calling thread, which is the Unity main thread here. The
-            // screen stays frozen until the print handler process exits, and if that handler keeps
-            // running, this call does not return.
-            printJob.WaitForExit(); // Wait for job to finish printing
+            // The print handler runs on its own; the game does not wait for it.
+            printJob.Dispose();
         }
     }
     ////////////////////////////////////////////////
