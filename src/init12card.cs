@@ -135,12 +135,12 @@ public class init12card : MonoBehaviour
             }
 
             // These checks run every frame while the floored second matches, so at 00:30
-            // GetDetails is started and the sound played once per frame for that whole second, not
-            // once.
+            // GetDetails is started once per frame for that whole second; the sound is only started
+            // when it is not already playing.
             if (min == 0 && sec == 30)
             {
                 StartCoroutine(GetDetails());
-                fewtime.Play();
+                if (!fewtime.isPlaying) fewtime.Play();
                 LastChanceWindow.SetActive(true);
             }
             if (min == 0 && sec == 28)
@@ -156,7 +156,7 @@ public class init12card : MonoBehaviour
             {
                 BetBtn.interactable = false;
                 LastChanceWindow.SetActive(false);
-                no_bid.Play();
+                if (!no_bid.isPlaying) no_bid.Play();
                 ResultShowText.SetActive(true);
             }
             if (min == 0 && sec == 9)

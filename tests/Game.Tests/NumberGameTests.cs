@@ -37,9 +37,11 @@ public class NumberGameTests
 
         game.WaitUntil(20.5);
         Assert.True(screen.LastChanceWindow.activeSelf);
+        Assert.False(screen.fewtime.isPlaying);
         game.WaitUntil(39.5);
         Assert.False(screen.BetBtn.interactable);
         Assert.True(screen.ResultShowText.activeSelf);
+        Assert.False(screen.no_bid.isPlaying);
         game.Do("BuyTicket");
         Assert.Equal("$ 5", board.ticketpriceText.text);
 
