@@ -92,7 +92,6 @@ public class NumHistoryController : MonoBehaviour {
 
     public IEnumerator GetResults()
     {
-        resultlistitemHolder.ClearChildren();
         
      string URL = StaticStrings.baseURL + "numberapi.php?method=getallresult";
      using (UnityWebRequest handshake = UnityWebRequest.Get(URL))
@@ -109,7 +108,7 @@ public class NumHistoryController : MonoBehaviour {
                 else
             {
                  var result = JSON.Parse(handshake.downloadHandler.text);
-                
+                resultlistitemHolder.ClearChildren();
                 
                 Debug.Log("-->"+result["results"].Count.ToString());
                 
@@ -181,7 +180,6 @@ public class NumHistoryController : MonoBehaviour {
 
     public IEnumerator GetTickets()
     {
-        ticketlistitemHolder.ClearChildren();
         string PName = PlayerPrefs.GetString("uname");
         
         string URL = StaticStrings.baseURL + "numberapi.php?method=getusertickets" + "&dealer="+PName;
@@ -199,6 +197,8 @@ public class NumHistoryController : MonoBehaviour {
             else
             {
                 var result = JSON.Parse(handshake.downloadHandler.text);
+                ticketlistitemHolder.ClearChildren();
+                TicketidList.Clear();
 
                 Debug.Log("-->"+result["tickets"].Count.ToString());
                 
@@ -442,7 +442,7 @@ public class NumHistoryController : MonoBehaviour {
         p.StartInfo.FileName = path;
         p.StartInfo.Verb = "print";
         p.Start();
-        p.WaitForExit();
+        p.Dispose();
         
     }
 
