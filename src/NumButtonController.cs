@@ -377,6 +377,8 @@ public class NumButtonController : MonoBehaviour
         cq_chip_text.text = "0";
         ck_chip_text.text = "0";
         hj_chip_text.text = "0";
+        hq_chip_text.text = "0";
+        hk_chip_text.text = "0";
         sk_chip.SetActive(false);
         sq_chip.SetActive(false);
         sj_chip.SetActive(false);
@@ -387,29 +389,31 @@ public class NumButtonController : MonoBehaviour
         cq_chip.SetActive(false);
         cj_chip.SetActive(false);
         hj_chip.SetActive(false);
+        hq_chip.SetActive(false);
+        hk_chip.SetActive(false);
         setpointPrefs();
         updateTicketPrice();
     }
 
     /// <summary>
     /// Works on the label texts, which are what updateTicketPrice and Buy read, so the total and
-    /// the request follow the doubled values: 15 becomes 30. The int stake fields are not changed
-    /// here.
+    /// the request follow the doubled values: 15 becomes 30. The int stake fields take the doubled
+    /// values too, so later clicks add to them.
     /// </summary>
     public void Dubble()
     {
-        sj_chip_text.text = (int.Parse(sj_chip_text.text) * 2).ToString();
-        sq_chip_text.text = (int.Parse(sq_chip_text.text) * 2).ToString();
-        sk_chip_text.text = (int.Parse(sk_chip_text.text) * 2).ToString();
-        dj_chip_text.text = (int.Parse(dj_chip_text.text) * 2).ToString();
-        dq_chip_text.text = (int.Parse(dq_chip_text.text) * 2).ToString();
-        dk_chip_text.text = (int.Parse(dk_chip_text.text) * 2).ToString();
-        cj_chip_text.text = (int.Parse(cj_chip_text.text) * 2).ToString();
-        cq_chip_text.text = (int.Parse(cq_chip_text.text) * 2).ToString();
-        ck_chip_text.text = (int.Parse(ck_chip_text.text) * 2).ToString();
-        hj_chip_text.text = (int.Parse(hj_chip_text.text) * 2).ToString();
-        hq_chip_text.text = (int.Parse(hq_chip_text.text) * 2).ToString();
-        hk_chip_text.text = (int.Parse(hk_chip_text.text) * 2).ToString();
+        sj_chip_text.text = (sj_chip_point = int.Parse(sj_chip_text.text) * 2).ToString();
+        sq_chip_text.text = (sq_chip_point = int.Parse(sq_chip_text.text) * 2).ToString();
+        sk_chip_text.text = (sk_chip_point = int.Parse(sk_chip_text.text) * 2).ToString();
+        dj_chip_text.text = (dj_chip_point = int.Parse(dj_chip_text.text) * 2).ToString();
+        dq_chip_text.text = (dq_chip_point = int.Parse(dq_chip_text.text) * 2).ToString();
+        dk_chip_text.text = (dk_chip_point = int.Parse(dk_chip_text.text) * 2).ToString();
+        cj_chip_text.text = (cj_chip_point = int.Parse(cj_chip_text.text) * 2).ToString();
+        cq_chip_text.text = (cq_chip_point = int.Parse(cq_chip_text.text) * 2).ToString();
+        ck_chip_text.text = (ck_chip_point = int.Parse(ck_chip_text.text) * 2).ToString();
+        hj_chip_text.text = (hj_chip_point = int.Parse(hj_chip_text.text) * 2).ToString();
+        hq_chip_text.text = (hq_chip_point = int.Parse(hq_chip_text.text) * 2).ToString();
+        hk_chip_text.text = (hk_chip_point = int.Parse(hk_chip_text.text) * 2).ToString();
         updateTicketPrice();
     }
 
@@ -576,16 +580,16 @@ public class NumButtonController : MonoBehaviour
     {
         // The board is cleared first, so each pattern starts from no stakes.
         Clear();
-        int rand1 = UnityEngine.Random.Range(1, 2);
-        int rand2 = UnityEngine.Random.Range(3, 5);
-        int rand3 = UnityEngine.Random.Range(6, 7);
+        int rand1 = UnityEngine.Random.Range(1, 4);
+        int rand2 = UnityEngine.Random.Range(4, 8);
+        int rand3 = UnityEngine.Random.Range(8, 11);
         int rand4 = UnityEngine.Random.Range(8, 10);
 
         // a picks the pattern; any value other than 2, 4, 8 or 10 leaves the board cleared.
         if (a == 2)
         {
-            rand1 = UnityEngine.Random.Range(1, 5);
-            rand2 = UnityEngine.Random.Range(6, 10);
+            rand1 = UnityEngine.Random.Range(1, 6);
+            rand2 = UnityEngine.Random.Range(6, 11);
 
             if (rand1 == 1)
             {
@@ -652,10 +656,10 @@ public class NumButtonController : MonoBehaviour
 
         if (a == 4)
         {
-            rand1 = UnityEngine.Random.Range(1, 3);
-            rand2 = UnityEngine.Random.Range(4, 6);
-            rand3 = UnityEngine.Random.Range(7, 8);
-            rand4 = UnityEngine.Random.Range(9, 10);
+            rand1 = UnityEngine.Random.Range(1, 4);
+            rand2 = UnityEngine.Random.Range(4, 7);
+            rand3 = UnityEngine.Random.Range(7, 9);
+            rand4 = UnityEngine.Random.Range(9, 11);
 
             if (rand1 == 1)
             {
@@ -724,8 +728,8 @@ public class NumButtonController : MonoBehaviour
 
         if (a == 8)
         {
-            rand1 = UnityEngine.Random.Range(1, 5);
-            rand2 = UnityEngine.Random.Range(6, 10);
+            rand1 = UnityEngine.Random.Range(1, 4);
+            rand2 = UnityEngine.Random.Range(4, 8);
 
             sk_chip.SetActive(true);
             dk_chip.SetActive(true);
@@ -995,6 +999,7 @@ public class NumButtonController : MonoBehaviour
 
                     betsuccesstext.SetActive(true);
                     string ticket_id = (string)N["ticketid"];
+                    PlayerPrefs.SetString("ticket_id", ticket_id);
                     // Balance is kept as a string because BuyTicket reads it back with
                     // int.Parse(PlayerPrefs.GetString("balance")). The server value must be an
                     // integer string, or the next purchase throws FormatException.
@@ -1048,9 +1053,6 @@ public class NumButtonController : MonoBehaviour
                                 Paragraph para4 = new Paragraph(string.Format("TID : {0}    Agent:{1}", ticket_id, PlayerPrefs.GetString("uname")), fontb1);
                                 para4.Alignment = Element.ALIGN_CENTER;
                                 doc.Add(para4);
-                                // "ticket_id" is written only on this printing path. RePrint reads
-                                // it for the duplicate's TID line and barcode.
-                                PlayerPrefs.SetString("ticket_id", ticket_id);
 
                                 Paragraph para5 = new Paragraph(string.Format("Game ID : {0}", drawtime), fontb1);
                                 para5.Alignment = Element.ALIGN_CENTER;
@@ -1085,6 +1087,7 @@ public class NumButtonController : MonoBehaviour
                                 // and are labelled No 0 to No 9. Only positions whose int stake is
                                 // nonzero appear, showing the value from the label text.
                                 string bill = "";
+                                count = 0;
 
                                 if (sj_chip_point != 0)
                                 {
@@ -1256,7 +1259,8 @@ public class NumButtonController : MonoBehaviour
     }
 
     /// <summary>
-    /// Snapshot of the stakes being bought, plus the total, read back by Repeate and RePrint.
+    /// Snapshot of the stakes being bought, plus the total and the game id, read back by Repeate and
+    /// RePrint.
     /// </summary>
     public void StorePoints()
     {
@@ -1271,6 +1275,7 @@ public class NumButtonController : MonoBehaviour
         PlayerPrefs.SetInt("ck_chip_point", int.Parse(ck_chip_text.text));
         PlayerPrefs.SetInt("hj_chip_point", int.Parse(hj_chip_text.text));
         PlayerPrefs.SetInt("total", total);
+        PlayerPrefs.SetString("drawtime", drawtime);
     }
 
     public void Printpage(string printType)
@@ -1313,14 +1318,12 @@ public class NumButtonController : MonoBehaviour
         };
 
         pdfprocess.Start();
-        // WaitForExit blocks the calling thread until the print handler exits. Here that is
-        // Unity's main thread inside the coroutine, so frames stop updating meanwhile.
-        pdfprocess.WaitForExit();
+        pdfprocess.Dispose();
     }
 
     /// <summary>
-    /// Restores the last bought stakes into the labels; keys never written read as 0. Markers are
-    /// only switched on for positive stakes, never off.
+    /// Restores the last bought stakes into the labels and the int stake fields; keys never written
+    /// read as 0. Markers are only switched on for positive stakes, never off.
     /// </summary>
     public void Repeate()
     {
@@ -1336,6 +1339,18 @@ public class NumButtonController : MonoBehaviour
         hj_chip_text.text = PlayerPrefs.GetInt("hj_chip_point").ToString();
         hq_chip_text.text = PlayerPrefs.GetInt("hq_chip_point").ToString();
         hk_chip_text.text = PlayerPrefs.GetInt("hk_chip_point").ToString();
+        sj_chip_point = PlayerPrefs.GetInt("sj_chip_point");
+        sq_chip_point = PlayerPrefs.GetInt("sq_chip_point");
+        sk_chip_point = PlayerPrefs.GetInt("sk_chip_point");
+        dj_chip_point = PlayerPrefs.GetInt("dj_chip_point");
+        dq_chip_point = PlayerPrefs.GetInt("dq_chip_point");
+        dk_chip_point = PlayerPrefs.GetInt("dk_chip_point");
+        cj_chip_point = PlayerPrefs.GetInt("cj_chip_point");
+        cq_chip_point = PlayerPrefs.GetInt("cq_chip_point");
+        ck_chip_point = PlayerPrefs.GetInt("ck_chip_point");
+        hj_chip_point = PlayerPrefs.GetInt("hj_chip_point");
+        hq_chip_point = PlayerPrefs.GetInt("hq_chip_point");
+        hk_chip_point = PlayerPrefs.GetInt("hk_chip_point");
         // total is restored from the stored value, not recomputed from the labels.
         ticketpriceText.text = PlayerPrefs.GetInt("total").ToString();
         total = PlayerPrefs.GetInt("total");
@@ -1392,11 +1407,12 @@ public class NumButtonController : MonoBehaviour
 
     /// <summary>
     /// Rebuilds the last ticket from the stored snapshot and "ticket_id" and prints it marked
-    /// "Duplicate Copy". The game id comes from the current gameidText, not from the snapshot.
+    /// "Duplicate Copy". The game id comes from the snapshot (the current gameidText before any
+    /// purchase).
     /// </summary>
     public void RePrint()
     {
-        drawtime = gameidText.text;
+        drawtime = PlayerPrefs.GetString("drawtime", gameidText.text);
         sj_chip_text.text = PlayerPrefs.GetInt("sj_chip_point").ToString();
         sq_chip_text.text = PlayerPrefs.GetInt("sq_chip_point").ToString();
         sk_chip_text.text = PlayerPrefs.GetInt("sk_chip_point").ToString();
@@ -1491,6 +1507,7 @@ public class NumButtonController : MonoBehaviour
 
 
                 string bill = "";
+                count = 0;
 
                 if (sj_chip_point != 0)
                 {

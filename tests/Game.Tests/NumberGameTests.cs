@@ -84,6 +84,8 @@ public class NumberGameTests
         Assert.Equal("$ 220", board.ticketpriceText.text);
         game.Do("Dubble");
         Assert.Equal("$ 440", board.ticketpriceText.text);
+        game.Do("SJCardClick");
+        Assert.Equal("90", board.sj_chip_text.text);
         game.Do("Clear");
         Assert.Equal("$ 0", board.ticketpriceText.text);
         Assert.False(board.sj_chip.activeSelf);
@@ -141,7 +143,9 @@ public class NumberGameTests
         Assert.Equal("10", board.dk_chip_text.text);
         Assert.Equal("15", board.ticketpriceText.text);
         Assert.True(board.cq_chip.activeSelf);
-        game.Do("BuyTicket");
+        game.Do("DKCardClick");
+        Assert.Equal("15", board.dk_chip_text.text);
+        game.Do("right DKCardRightClick", "BuyTicket");
         Assert.Equal("Ticket ID:2", board.TicketIDText.text);
         var tickets = game.Ask("numberapi.php?method=getusertickets&dealer=tester").GetProperty("tickets");
         Assert.Equal(15, tickets[0].GetProperty("total").GetInt32());
@@ -153,7 +157,7 @@ public class NumberGameTests
     {
         using var game = new Harness("number");
         game.Do("SJCardClick", "BuyTicket");
-        game.Wait(1);
+        game.WaitUntil(52); // the ticket's round has been drawn
         game.Do("Toggelprint false", "RePrint");
         Assert.False(File.Exists(game.TicketPdf));
 
@@ -162,6 +166,7 @@ public class NumberGameTests
         Assert.Contains("(Duplicate Copy )", pdf);
         Assert.Contains("(Game ID : " + game.FirstDraw + ")", pdf);
         Assert.Contains("No 0  Pt : 5,", pdf);
+        Assert.Contains("(TID : 1    Agent:tester)", pdf);
         Assert.Contains(game.Log, line => line.StartsWith("Win32Exception"));
 
         game.Do("Printpage hello");
