@@ -249,8 +249,8 @@ public class init12card : MonoBehaviour
                     PlayerPrefs.SetString("last_won", (string)jsonNODE["won"]);
                     // The server's timeleft is cut by 10 seconds, so the local countdown hits
                     // 00:00 ten seconds before the server's own time; e.g. timeleft 120 starts the
-                    // timer at 110, shown as 01:50.
-                    cntdnw = (int)jsonNODE["timeleft"] - 10;
+                    // timer at 110, shown as 01:50, and a timeleft under 10 gives 0.
+                    cntdnw = Math.Max(0, (int)jsonNODE["timeleft"] - 10);
                     timercheck = true;
                     gameid.text = (string)jsonNODE["gameid"];
                     g_id = (string)jsonNODE["gameid"];
