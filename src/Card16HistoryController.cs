@@ -100,12 +100,12 @@ using iTextSharp.text.pdf;
 
 
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                    MyExtension.ClearChildren(resultlistitemHolder);
                     string url = StaticStrings.baseURL + "16cardapi.php?method=getallresult";
                     using (UnityEngine.Networking.UnityWebRequest handshake = UnityEngine.Networking.UnityWebRequest.Get(url))
                     {
 
                         yield return handshake.SendWebRequest();
+                        MyExtension.ClearChildren(resultlistitemHolder);
 
                         Debug.Log(handshake.downloadHandler.text);
 
@@ -219,12 +219,12 @@ using iTextSharp.text.pdf;
                 public IEnumerator GetTickets()
                 {
                     ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
-                    MyExtension.ClearChildren(ticketlistitemHolder);
                     string url = StaticStrings.baseURL + "16cardapi.php?method=getusertickets&dealer=" + PlayerPrefs.GetString("uname");
                     using (UnityEngine.Networking.UnityWebRequest handshake = UnityEngine.Networking.UnityWebRequest.Get(url))
                     {
 
                         yield return handshake.SendWebRequest();
+                        MyExtension.ClearChildren(ticketlistitemHolder);
 
                         Debug.Log(handshake.downloadHandler.text);
 
@@ -512,7 +512,7 @@ using iTextSharp.text.pdf;
                         };
                         var p = new System.Diagnostics.Process { StartInfo = info };
                         p.Start();
-                        p.WaitForExit();
+                        p.Dispose();
 
 
                     }
