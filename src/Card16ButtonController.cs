@@ -150,13 +150,13 @@ public class Card16ButtonController : MonoBehaviour
     /// <summary>
     /// Acts only in the frame the right button goes down, so it does nothing when triggered by
     /// other input. It removes one chip of the current value and hides the marker when the amount
-    /// reaches exactly 0. A card already at 0 is left unchanged.
+    /// reaches exactly 0. A card holding less than one chip of the current value is left unchanged.
     /// </summary>
     public void SJCardRightClick()
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (sj_chip_point != 0)
+            if (sj_chip_point >= chipvalue)
             {
                 sj_chip_point = sj_chip_point - chipvalue;
                 sj_chip_text.text = sj_chip_point.ToString();
@@ -183,7 +183,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (sq_chip_point != 0)
+            if (sq_chip_point >= chipvalue)
             {
                 sq_chip_point = sq_chip_point - chipvalue;
                 sq_chip_text.text = sq_chip_point.ToString();
@@ -210,7 +210,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (sk_chip_point != 0)
+            if (sk_chip_point >= chipvalue)
             {
                 sk_chip_point = sk_chip_point - chipvalue;
                 sk_chip_text.text = sk_chip_point.ToString();
@@ -243,7 +243,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (dj_chip_point != 0)
+            if (dj_chip_point >= chipvalue)
             {
                 dj_chip_point = dj_chip_point - chipvalue;
                 dj_chip_text.text = dj_chip_point.ToString();
@@ -269,7 +269,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (dq_chip_point != 0)
+            if (dq_chip_point >= chipvalue)
             {
                 dq_chip_point = dq_chip_point - chipvalue;
                 dq_chip_text.text = dq_chip_point.ToString();
@@ -296,7 +296,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (dk_chip_point != 0)
+            if (dk_chip_point >= chipvalue)
             {
                 dk_chip_point = dk_chip_point - chipvalue;
                 dk_chip_text.text = dk_chip_point.ToString();
@@ -322,7 +322,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (cj_chip_point != 0)
+            if (cj_chip_point >= chipvalue)
             {
                 cj_chip_point = cj_chip_point - chipvalue;
                 cj_chip_text.text = cj_chip_point.ToString();
@@ -349,7 +349,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (cq_chip_point != 0)
+            if (cq_chip_point >= chipvalue)
             {
                 cq_chip_point = cq_chip_point - chipvalue;
                 cq_chip_text.text = cq_chip_point.ToString();
@@ -376,7 +376,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (ck_chip_point != 0)
+            if (ck_chip_point >= chipvalue)
             {
                 ck_chip_point = ck_chip_point - chipvalue;
                 ck_chip_text.text = ck_chip_point.ToString();
@@ -403,7 +403,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (hj_chip_point != 0)
+            if (hj_chip_point >= chipvalue)
             {
                 hj_chip_point = hj_chip_point - chipvalue;
                 hj_chip_text.text = hj_chip_point.ToString();
@@ -430,7 +430,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (hq_chip_point != 0)
+            if (hq_chip_point >= chipvalue)
             {
                 hq_chip_point = hq_chip_point - chipvalue;
                 hq_chip_text.text = hq_chip_point.ToString();
@@ -457,7 +457,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (hk_chip_point != 0)
+            if (hk_chip_point >= chipvalue)
             {
                 hk_chip_point = hk_chip_point - chipvalue;
                 hk_chip_text.text = hk_chip_point.ToString();
@@ -483,7 +483,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (sa_chip_point != 0)
+            if (sa_chip_point >= chipvalue)
             {
                 sa_chip_point = sa_chip_point - chipvalue;
                 sa_chip_text.text = sa_chip_point.ToString();
@@ -509,7 +509,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (da_chip_point != 0)
+            if (da_chip_point >= chipvalue)
             {
                 da_chip_point = da_chip_point - chipvalue;
                 da_chip_text.text = da_chip_point.ToString();
@@ -535,7 +535,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (ca_chip_point != 0)
+            if (ca_chip_point >= chipvalue)
             {
                 ca_chip_point = ca_chip_point - chipvalue;
                 ca_chip_text.text = ca_chip_point.ToString();
@@ -561,7 +561,7 @@ public class Card16ButtonController : MonoBehaviour
     {
         if (Input.GetMouseButtonDown(1))
         {
-            if (ha_chip_point != 0)
+            if (ha_chip_point >= chipvalue)
             {
                 ha_chip_point = ha_chip_point - chipvalue;
                 ha_chip_text.text = ha_chip_point.ToString();
@@ -687,10 +687,27 @@ public class Card16ButtonController : MonoBehaviour
     }
     public void Dubble()
     {
-        // Doubling changes only the label texts; the *_chip_point fields keep their old values.
+        // Doubling changes the *_chip_point fields and the label texts alike, so a later click
+        // or right-click goes on from the doubled amount.
         // Because the price, the request and StorePoints all read the texts, a doubled bet is
         // priced and sent doubled. For example, a label showing 15 becomes 30, and the total is
         // then recomputed from all sixteen labels.
+        sj_chip_point = sj_chip_point * 2;
+        sq_chip_point = sq_chip_point * 2;
+        sk_chip_point = sk_chip_point * 2;
+        dj_chip_point = dj_chip_point * 2;
+        dq_chip_point = dq_chip_point * 2;
+        dk_chip_point = dk_chip_point * 2;
+        cj_chip_point = cj_chip_point * 2;
+        cq_chip_point = cq_chip_point * 2;
+        ck_chip_point = ck_chip_point * 2;
+        hj_chip_point = hj_chip_point * 2;
+        hq_chip_point = hq_chip_point * 2;
+        hk_chip_point = hk_chip_point * 2;
+        sa_chip_point = sa_chip_point * 2;
+        da_chip_point = da_chip_point * 2;
+        ca_chip_point = ca_chip_point * 2;
+        ha_chip_point = ha_chip_point * 2;
         sj_chip_text.text = (int.Parse(sj_chip_text.text) * 2).ToString();
         sq_chip_text.text = (int.Parse(sq_chip_text.text) * 2).ToString();
         sk_chip_text.text = (int.Parse(sk_chip_text.text) * 2).ToString();
@@ -1673,6 +1690,9 @@ public class Card16ButtonController : MonoBehaviour
                 {
                     betsuccesstext.SetActive(true);
                     string tid = (string)validarray["ticketid"];
+                    // The ticket id and its game id are saved for RePrint on every sale, printed or not.
+                    PlayerPrefs.SetString("ticket_id", tid);
+                    PlayerPrefs.SetString("ticket_gameid", drawtime);
                     // The balance returned by the server replaces the stored one, so the next
                     // BuyTicket compares against the post-purchase figure.
                     PlayerPrefs.SetString("balance", (string)validarray["balance"]);
@@ -1722,11 +1742,6 @@ public class Card16ButtonController : MonoBehaviour
                                 sixthline.Alignment = Element.ALIGN_CENTER;
                                 document.Add(sixthline);
 
-                                // The ticket id is saved for RePrint only here, inside the
-                                // printing branch. A sale made with printing off leaves the
-                                // previously saved id in place.
-                                PlayerPrefs.SetString("ticket_id", tid);
-
                                 Paragraph sevenline = new Paragraph(string.Format("Game ID : {0}", drawtime), fontTwo);
                                 sevenline.Alignment = Element.ALIGN_CENTER;
                                 document.Add(sevenline);
@@ -1753,8 +1768,8 @@ public class Card16ButtonController : MonoBehaviour
                                 // entry after the first, a line break is inserted when count is a
                                 // multiple of 3, otherwise two spaces. For example, with count at
                                 // 0, entries 1 to 3 share a line and entry 4 starts a new one.
-                                // count is a field, so the break positions depend on its value
-                                // when this method starts.
+                                // count starts at 0 for each ticket.
+                                count = 0;
                                 string data = "";
                                 if (sj_chip_point != 0)
                                 {
@@ -1976,7 +1991,8 @@ public class Card16ButtonController : MonoBehaviour
                                 document.Close();
                                 writer.Close();
                             }
-                            PrintFiles();
+                            // A print failure is logged; the sale is made and the board is still cleared.
+                            try { PrintFiles(); } catch (Exception e) { Debug.LogException(e); }
                         }
                     }
                     // The success banner stays up for one second. The bet is then saved again and
@@ -2028,7 +2044,7 @@ public class Card16ButtonController : MonoBehaviour
 
     }
     /// <summary>
-    /// Restores the labels and total from the last stored bet. The *_chip_point fields and the
+    /// Restores the labels, the *_chip_point fields and total from the last stored bet. The
     /// markers are left as they are. Missing keys read as 0.
     /// </summary>
     public void SetOldChipPoint()
@@ -2050,6 +2066,22 @@ public class Card16ButtonController : MonoBehaviour
         ca_chip_text.text = PlayerPrefs.GetInt("ca_chip_point").ToString();
         ha_chip_text.text = PlayerPrefs.GetInt("ha_chip_point").ToString();
         total = PlayerPrefs.GetInt("total");
+        sj_chip_point = PlayerPrefs.GetInt("sj_chip_point");
+        sq_chip_point = PlayerPrefs.GetInt("sq_chip_point");
+        sk_chip_point = PlayerPrefs.GetInt("sk_chip_point");
+        dj_chip_point = PlayerPrefs.GetInt("dj_chip_point");
+        dq_chip_point = PlayerPrefs.GetInt("dq_chip_point");
+        dk_chip_point = PlayerPrefs.GetInt("dk_chip_point");
+        cj_chip_point = PlayerPrefs.GetInt("cj_chip_point");
+        cq_chip_point = PlayerPrefs.GetInt("cq_chip_point");
+        ck_chip_point = PlayerPrefs.GetInt("ck_chip_point");
+        hj_chip_point = PlayerPrefs.GetInt("hj_chip_point");
+        hq_chip_point = PlayerPrefs.GetInt("hq_chip_point");
+        hk_chip_point = PlayerPrefs.GetInt("hk_chip_point");
+        sa_chip_point = PlayerPrefs.GetInt("sa_chip_point");
+        da_chip_point = PlayerPrefs.GetInt("da_chip_point");
+        ca_chip_point = PlayerPrefs.GetInt("ca_chip_point");
+        ha_chip_point = PlayerPrefs.GetInt("ha_chip_point");
     }
     /// <summary>
     /// Hands a prepared text and the logo path to SmartPrinter. Nothing in this class calls it.
@@ -2061,7 +2093,7 @@ public class Card16ButtonController : MonoBehaviour
     }
     /// <summary>
     /// The PDF is printed by opening it with the shell "print" verb, which needs a program
-    /// registered for printing PDFs. WaitForExit blocks the calling frame until that program exits.
+    /// registered for printing PDFs. That program prints on its own; the game does not wait for it.
     /// If the file is missing, nothing is started.
     /// </summary>
     private void PrintFiles()
@@ -2085,12 +2117,12 @@ public class Card16ButtonController : MonoBehaviour
             process.StartInfo.FileName = path;
             process.StartInfo.Verb = "print";
             process.Start();
-            process.WaitForExit();
+            process.Dispose();
         }
     }
     /// <summary>
-    /// Repeat restores the labels and the total, and shows the markers for amounts above zero, but
-    /// leaves the *_chip_point fields unchanged. The price label gets the raw stored total without
+    /// Repeat restores the labels, the *_chip_point fields and the total, and shows the markers for
+    /// amounts above zero. The price label gets the raw stored total without
     /// the "$ " prefix. A later BuyTicket uses the total field, not this label. A missing key reads
     /// as 0, so that card stays hidden.
     /// </summary>
@@ -2115,6 +2147,22 @@ public class Card16ButtonController : MonoBehaviour
         ha_chip_text.text = PlayerPrefs.GetInt("ha_chip_point").ToString();
         ticketpriceText.text = PlayerPrefs.GetInt("total").ToString();
         total = PlayerPrefs.GetInt("total");
+        sj_chip_point = PlayerPrefs.GetInt("sj_chip_point");
+        sq_chip_point = PlayerPrefs.GetInt("sq_chip_point");
+        sk_chip_point = PlayerPrefs.GetInt("sk_chip_point");
+        dj_chip_point = PlayerPrefs.GetInt("dj_chip_point");
+        dq_chip_point = PlayerPrefs.GetInt("dq_chip_point");
+        dk_chip_point = PlayerPrefs.GetInt("dk_chip_point");
+        cj_chip_point = PlayerPrefs.GetInt("cj_chip_point");
+        cq_chip_point = PlayerPrefs.GetInt("cq_chip_point");
+        ck_chip_point = PlayerPrefs.GetInt("ck_chip_point");
+        hj_chip_point = PlayerPrefs.GetInt("hj_chip_point");
+        hq_chip_point = PlayerPrefs.GetInt("hq_chip_point");
+        hk_chip_point = PlayerPrefs.GetInt("hk_chip_point");
+        sa_chip_point = PlayerPrefs.GetInt("sa_chip_point");
+        da_chip_point = PlayerPrefs.GetInt("da_chip_point");
+        ca_chip_point = PlayerPrefs.GetInt("ca_chip_point");
+        ha_chip_point = PlayerPrefs.GetInt("ha_chip_point");
 
         if (int.Parse(sj_chip_text.text) > 0)
         {
@@ -2183,12 +2231,12 @@ public class Card16ButtonController : MonoBehaviour
     }
     /// <summary>
     /// Reprint rebuilds the last saved bet from PlayerPrefs, including the fields, so the entry
-    /// list can test them. The game id and draw time come from the current game id label, not from
-    /// the saved ticket.
+    /// list can test them. The game id and draw time are those saved with the last ticket (the
+    /// current game id label until a ticket is sold).
     /// </summary>
     public void RePrint()
     {
-        drawtime = gameidText.text;
+        drawtime = PlayerPrefs.GetString("ticket_gameid", gameidText.text);
         sj_chip_text.text = PlayerPrefs.GetInt("sj_chip_point").ToString();
         sq_chip_text.text = PlayerPrefs.GetInt("sq_chip_point").ToString();
         sk_chip_text.text = PlayerPrefs.GetInt("sk_chip_point").ToString();
@@ -2225,7 +2273,7 @@ public class Card16ButtonController : MonoBehaviour
         ca_chip_point = PlayerPrefs.GetInt("ca_chip_point"); ;
         ha_chip_point = PlayerPrefs.GetInt("ha_chip_point"); ;
         total = PlayerPrefs.GetInt("total");
-        // This is the id saved by the last purchase that printed. It is used both in the TID line
+        // This is the id saved by the last purchase. It is used both in the TID line
         // and in the barcode.
         ticket_id_new = PlayerPrefs.GetString("ticket_id");
 
@@ -2286,7 +2334,8 @@ public class Card16ButtonController : MonoBehaviour
                 document.Add(fourteenthline);
 
                 // Each reprint entry ends with a comma. The line breaks follow the same count % 3
-                // rule as the first print, using the shared count field.
+                // rule as the first print, with count starting at 0.
+                count = 0;
                 string data = "";
                 if (sj_chip_point != 0)
                 {

@@ -126,7 +126,7 @@ public class init16card : MonoBehaviour
             if (min == 0 && sec == 30)
             {
                 StartCoroutine(GetDetails());
-                fewtime.Play();
+                if (!fewtime.isPlaying) fewtime.Play();
                 LastChanceWindow.SetActive(true);
             }
             if (min == 0 && sec == 28)
@@ -137,7 +137,7 @@ public class init16card : MonoBehaviour
             {
                 BetBtn.interactable = false;
                 LastChanceWindow.SetActive(false);
-                no_bid.Play();
+                if (!no_bid.isPlaying) no_bid.Play();
                 ResultShowText.SetActive(true);
             }
             if (min == 0 && sec == 9)

@@ -12,6 +12,15 @@ public class Card16GameTests
     /// <summary>The card markers the start's "show" lists as shown.</summary>
     private static int ChipsShown(Harness game) => game.Terminal.Show().Split('\n').Count(line => line.Trim().EndsWith("_chip: shown"));
 
+    /// <summary>Waits until the countdown shows this text, then half a second more.</summary>
+    private static void WaitForTimer(Harness game, init16card screen, string text)
+    {
+        for (int frame = 0; frame < 50 && screen.timer.text != text; frame++)
+            game.Wait(0.1);
+        Assert.Equal(text, screen.timer.text);
+        game.Wait(0.5);
+    }
+
     [Fact]
     public void OpeningTheScreenShowsPlayerBalanceRoundAndLastResults()
     {
@@ -51,6 +60,9 @@ public class Card16GameTests
 
         game.WaitUntil(30);
         Assert.True(screen.LastChanceWindow.activeSelf);
+        // Each warning sounds once, not again on every frame of its second.
+        WaitForTimer(game, screen, "00:29");
+        Assert.False(screen.fewtime.isPlaying);
         // Its countdown runs ten seconds late: 00:11 comes two seconds before the draw (at 50 s).
         game.WaitUntil(48.5);
         Assert.Equal("00:11", screen.timer.text);
@@ -59,6 +71,8 @@ public class Card16GameTests
         game.Do("BuyTicket");
         Assert.Contains("BuyBtn is not clickable now", game.Output.ToString());
         Assert.Equal("$ 5", board.ticketpriceText.text);
+        WaitForTimer(game, screen, "00:10");
+        Assert.False(screen.no_bid.isPlaying);
 
         // Its 00:00 comes ten seconds after the draw: the board clears and the countdown restarts.
         game.WaitUntil(59.6);
@@ -97,6 +111,10 @@ public class Card16GameTests
         game.Do("right SJCardRightClick");
         Assert.Equal("0", board.sj_chip_text.text);
         Assert.False(board.sj_chip.activeSelf);
+        // A right click takes off no chip larger than the stake.
+        game.Do("setchipvalue 5", "SJCardClick", "setchipvalue 10", "right SJCardRightClick");
+        Assert.Equal(("5", "$ 5"), (board.sj_chip_text.text, board.ticketpriceText.text));
+        game.Do("Clear");
 
         game.Do("AllKings", "AllQueens", "AllJocky", "AllAce");
         Assert.Equal("$ 160", board.ticketpriceText.text);
@@ -107,6 +125,9 @@ public class Card16GameTests
         game.Do("Dubble");
         Assert.Equal("40", board.dq_chip_text.text);
         Assert.Equal("$ 640", board.ticketpriceText.text);
+        // Clicks go on from the doubled stakes.
+        game.Do("DQCardClick", "right SACardRightClick");
+        Assert.Equal(("50", "30"), (board.dq_chip_text.text, board.sa_chip_text.text));
         game.Do("Clear");
         Assert.Equal("$ 0", board.ticketpriceText.text);
         Assert.Equal(0, ChipsShown(game));
@@ -162,21 +183,31 @@ public class Card16GameTests
         Assert.Equal("9955", board.balanceText.text);
         var tickets = game.Ask("16cardapi.php?method=getusertickets&dealer=tester").GetProperty("tickets");
         Assert.All(tickets.EnumerateArray(), t => Assert.Equal((15, 10, 5), (t.GetProperty("total").GetInt32(), t.GetProperty("no6").GetInt32(), t.GetProperty("no13").GetInt32())));
+
+        // The restored stakes are the board's own: clicks go on from them.
+        game.Wait(1);
+        game.Do("Repeate", "DKCardClick");
+        Assert.Equal("15", board.dk_chip_text.text);
+        game.Do("Clear", "SetOldChipPoint", "right SACardRightClick");
+        Assert.Equal("0", board.sa_chip_text.text);
     }
 
     [Fact]
     public void ReprintWritesTheDuplicateTicketWithAcesAndPrintpagePrints()
     {
         using var game = new Harness("16");
-        game.Do("SJCardClick", "SACardClick", "SACardClick", "BuyTicket");
+        game.Do("Toggelprint false", "SJCardClick", "SACardClick", "SACardClick", "BuyTicket");
         game.Wait(1);
-        game.Do("Toggelprint false", "RePrint");
+        game.Do("RePrint");
         Assert.False(File.Exists(game.TicketPdf));
 
+        // After the draw, the duplicate still shows the ticket's own id and round.
+        game.WaitUntil(61);
         game.Do("Toggelprint true", "RePrint");
         string pdf = game.PdfText();
         Assert.Contains("(Duplicate Copy )", pdf);
         Assert.Contains("(Game : 16 CARD)", pdf);
+        Assert.Contains("(TID : 1    Agent:tester)", pdf);
         Assert.Contains("(Game ID : " + game.FirstDraw + ")", pdf);
         Assert.Contains("(Total : 15)", pdf);
         Assert.Contains("JS  Pt : 5,", pdf);
