@@ -118,9 +118,9 @@ public class init12card : MonoBehaviour
             if (sec < 10) { ss = "0" + Mathf.RoundToInt(sec).ToString(); } else { ss = Mathf.RoundToInt(sec).ToString(); }
             timer.text = mm + ":" + ss;
 
-            // Checks whole seconds, so this block is entered on the first frame the floored value
-            // reads 00:00; timercheck is cleared inside it so the spin starts only once per round.
-            if (min == 0 && sec == 00)
+            // Entered when the countdown runs out, at the draw, so the round fetched then is the
+            // next one; timercheck is cleared inside it so the spin starts only once per round.
+            if (cntdnw <= 0)
             {
                 BetBtn.interactable = true;
                 livedrawtime.text = drawtimelive;

@@ -139,10 +139,10 @@ public class init52Card : MonoBehaviour
                 ss = (Mathf.RoundToInt(seconds)).ToString();
             }
             timer.text = mm + ":" + ss;
-            // This fires once at zero because timercheck is cleared below. The next countdown
-            // starts only when the GetDetails call inside WaitandStartSpin succeeds and sets
-            // timercheck again.
-            if (minutes == 0 && seconds <= 0)
+            // This fires once, when the countdown runs out at the draw, because timercheck is
+            // cleared below. The next countdown starts only when the GetDetails call inside
+            // WaitandStartSpin succeeds and sets timercheck again.
+            if (cntdnw <= 0)
             {
                 BetBtn.interactable = true;
                 livedrawtime.text = drawtimelive;
@@ -265,14 +265,6 @@ public class init52Card : MonoBehaviour
                     PlayerPrefs.SetString("gameid", (string)node["gameid"]);
                     PlayerPrefs.SetInt("gameid", (int)node["gameid"]);
                     PlayerPrefs.SetString("last_won", (string)node["won"]);
-                    // After a spin, a reply that still names the round just counted down means
-                    // the server has not drawn it yet: ask again a second later.
-                    if (!timercheck && g_id == (string)node["gameid"])
-                    {
-                        yield return new WaitForSeconds(1);
-                        StartCoroutine(GetDetails());
-                        yield break;
-                    }
                     // timeleft runs ten seconds past the draw, so the local countdown ends at the
                     // draw. For example, timeleft 120 gives cntdnw 110, shown as 01:50; a timeleft
                     // under 10 gives 0, so the spin starts at once.

@@ -77,8 +77,8 @@ public class Card52GameTests
         Assert.Equal("Point: " + (10000 - 260 + won), screen.balance.text);
         Assert.Equal(Sprite(last.GetProperty("result").GetInt32()), screen.r1.sprite.name);
 
-        game.WaitUntil(58);
-        // One spin: the round fetched again at 00:00, not yet drawn on the server, does not restart it.
+        game.WaitUntil(59);
+        // One spin: 00:00 comes at the draw, so the round fetched then is the next one.
         Assert.Equal(2, game.Log.Count(line => line == "get Result Called"));
         Assert.Equal(last.GetProperty("result").GetInt32(), Harness.Find<PickerWheel>().Result);
         Assert.Equal("You Won " + won, screen.alertwinText.text);

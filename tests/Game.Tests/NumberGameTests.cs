@@ -45,13 +45,15 @@ public class NumberGameTests
         game.Do("BuyTicket");
         Assert.Equal("$ 5", board.ticketpriceText.text);
 
-        game.WaitUntil(50.5);
+        game.WaitUntil(51);
         Assert.Equal("0", board.sj_chip_text.text);
         Assert.True(Harness.Find<PickerWheel>().IsSpinning);
         Assert.False(screen.timercanvas.activeSelf);
         Assert.Equal((game.FirstDraw + Harness.RoundSeconds).ToString(), screen.gameid.text);
 
         game.WaitUntil(56.2);
+        // One spin: 00:00 comes at the draw, so the round fetched then is the next one.
+        Assert.Equal(2, game.Log.Count(line => line.StartsWith("Result")));
         var last = game.Ask("12cardapi.php?method=gameid&uname=tester");
         Assert.Equal(last.GetProperty("result").GetInt32(), Harness.Find<PickerWheel>().Result);
         Assert.Equal("You Won " + last.GetProperty("won").GetInt64(), screen.alertwinText.text);
