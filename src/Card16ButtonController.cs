@@ -2129,40 +2129,8 @@ public class Card16ButtonController : MonoBehaviour
     public void Repeate()
     {
 
-        sj_chip_text.text = PlayerPrefs.GetInt("sj_chip_point").ToString();
-        sq_chip_text.text = PlayerPrefs.GetInt("sq_chip_point").ToString();
-        sk_chip_text.text = PlayerPrefs.GetInt("sk_chip_point").ToString();
-        dj_chip_text.text = PlayerPrefs.GetInt("dj_chip_point").ToString();
-        dq_chip_text.text = PlayerPrefs.GetInt("dq_chip_point").ToString();
-        dk_chip_text.text = PlayerPrefs.GetInt("dk_chip_point").ToString();
-        cj_chip_text.text = PlayerPrefs.GetInt("cj_chip_point").ToString();
-        cq_chip_text.text = PlayerPrefs.GetInt("cq_chip_point").ToString();
-        ck_chip_text.text = PlayerPrefs.GetInt("ck_chip_point").ToString();
-        hj_chip_text.text = PlayerPrefs.GetInt("hj_chip_point").ToString();
-        hq_chip_text.text = PlayerPrefs.GetInt("hq_chip_point").ToString();
-        hk_chip_text.text = PlayerPrefs.GetInt("hk_chip_point").ToString();
-        sa_chip_text.text = PlayerPrefs.GetInt("sa_chip_point").ToString();
-        da_chip_text.text = PlayerPrefs.GetInt("da_chip_point").ToString();
-        ca_chip_text.text = PlayerPrefs.GetInt("ca_chip_point").ToString();
-        ha_chip_text.text = PlayerPrefs.GetInt("ha_chip_point").ToString();
+        SetOldChipPoint();
         ticketpriceText.text = PlayerPrefs.GetInt("total").ToString();
-        total = PlayerPrefs.GetInt("total");
-        sj_chip_point = PlayerPrefs.GetInt("sj_chip_point");
-        sq_chip_point = PlayerPrefs.GetInt("sq_chip_point");
-        sk_chip_point = PlayerPrefs.GetInt("sk_chip_point");
-        dj_chip_point = PlayerPrefs.GetInt("dj_chip_point");
-        dq_chip_point = PlayerPrefs.GetInt("dq_chip_point");
-        dk_chip_point = PlayerPrefs.GetInt("dk_chip_point");
-        cj_chip_point = PlayerPrefs.GetInt("cj_chip_point");
-        cq_chip_point = PlayerPrefs.GetInt("cq_chip_point");
-        ck_chip_point = PlayerPrefs.GetInt("ck_chip_point");
-        hj_chip_point = PlayerPrefs.GetInt("hj_chip_point");
-        hq_chip_point = PlayerPrefs.GetInt("hq_chip_point");
-        hk_chip_point = PlayerPrefs.GetInt("hk_chip_point");
-        sa_chip_point = PlayerPrefs.GetInt("sa_chip_point");
-        da_chip_point = PlayerPrefs.GetInt("da_chip_point");
-        ca_chip_point = PlayerPrefs.GetInt("ca_chip_point");
-        ha_chip_point = PlayerPrefs.GetInt("ha_chip_point");
 
         if (int.Parse(sj_chip_text.text) > 0)
         {
